@@ -1,0 +1,242 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+
+namespace MiriZo.Instalador
+{
+    public class ProgramacionScriptGarbetraEspecificos
+    {
+        public ProgramacionScriptGarbetraEspecificos()
+        {
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para idProgramacionScript
+        /// </summary>		
+        [DisplayName("IdProgramacionScript")]
+        public Guid IdProgramacionScript
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para NombreProgScript
+        /// </summary>		
+        [DisplayName("NombreProgScript")]
+        public string NombreProgScript
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para Tipo
+        /// </summary>		
+        [DisplayName("Tipo")]
+        public int Tipo
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para ScriptSQL
+        /// </summary>		
+        [DisplayName("ScriptSQL")]
+        public string ScriptSQL
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para Comentario
+        /// </summary>		
+        [DisplayName("Comentario")]
+        public string Comentario
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para NomOrigen
+        /// </summary>		
+        [DisplayName("NomOrigen")]
+        public string NomOrigen
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para Modulo
+        /// </summary>		
+        [DisplayName("Modulo")]
+        public string Modulo
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para EsControlGarbetra
+        /// </summary>		
+        [DisplayName("EsControlGarbetra")]
+        public bool EsControlGarbetra
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para OrdenEjecucion
+        /// </summary>		
+        [DisplayName("OrdenEjecucion")]
+        public Decimal OrdenEjecucion
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para EsPropio
+        /// </summary>		
+        [DisplayName("EsPropio")]
+        public bool EsPropio
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para idTabla
+        /// </summary>		
+        [DisplayName("idTabla")]
+        public Nullable<Guid> idTabla
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para Eliminar
+        /// </summary>		
+        [DisplayName("Eliminar")]
+        public bool Eliminar
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Obtiene o establece un valor para FechaAct
+        /// </summary>		
+        [DisplayName("FechaAct")]
+        public DateTime FechaAct
+        {
+            get;
+            set;
+        }
+
+        public static List<ProgramacionScriptGarbetraEspecificos> ConsultarlistadoProgramacionScriptGarbetraEspecificos(string nombreServidor, string rutaTecnico)
+        {
+            List<ProgramacionScriptGarbetraEspecificos> lstProgramacionScriptGarbetraEspecificos = new List<ProgramacionScriptGarbetraEspecificos>();
+            if (!string.IsNullOrWhiteSpace(nombreServidor))
+            {
+                Instalador objInstalador = new Instalador(false);
+                string stringConexion = objInstalador.armarCadenaConexion(nombreServidor);
+
+                SqlConnectionStringBuilder stringBuilder = new SqlConnectionStringBuilder(stringConexion);
+                using (SqlConnection Conexion = new SqlConnection(stringBuilder.ConnectionString))
+                {
+                    Conexion.Open();
+                    using (var strSql = new SqlCommand("sp_ProgramacionScriptGarbetraEspecificos", Conexion))
+                    {
+                        strSql.CommandType = CommandType.StoredProcedure;
+                        strSql.CommandTimeout = 600;
+                        string rutaTablas = Path.Combine(rutaTecnico, "PROGRAMACIONSCRIPTOFIMA.XML");
+                        strSql.Parameters.Add(new SqlParameter("@pRutaXMLProgramacionScriptGarbetra", SqlDbType.VarChar) { Value = rutaTablas });
+                        using (SqlDataReader reader = strSql.ExecuteReader())
+                        {
+                            DataTable dt = new DataTable();
+                            dt.Load(reader);
+                            foreach (DataRow r in dt.Rows)
+                            {
+                                ProgramacionScriptGarbetraEspecificos programacionScriptGarbetraEspecificos = new ProgramacionScriptGarbetraEspecificos
+                                {
+                                    IdProgramacionScript = (Guid)r["idProgramacionScript"],
+                                    NombreProgScript = (string)r["NombreProgScript"],
+                                    Tipo = (int)r["Tipo"],
+                                    ScriptSQL = (string)r["ScriptSQL"],
+                                    Comentario = (string)r["Comentario"],
+                                    NomOrigen = (string)r["NomOrigen"],
+                                    Modulo = (string)r["Modulo"],
+                                    EsControlGarbetra = (bool)r["EsControlGarbetra"],
+                                    OrdenEjecucion = (decimal)r["OrdenEjecucion"],
+                                    EsPropio = (bool)r["EsPropio"],
+                                    Eliminar = (bool)r["Eliminar"],
+                                    FechaAct = (DateTime)r["FechaAct"],
+                                };
+                                if (r["idTabla"] != DBNull.Value)
+                                {
+                                    programacionScriptGarbetraEspecificos.idTabla = (Guid)r["idTabla"];
+                                }
+                                lstProgramacionScriptGarbetraEspecificos.Add(programacionScriptGarbetraEspecificos);
+                            }
+
+                            Conexion.Close();
+
+                            return lstProgramacionScriptGarbetraEspecificos;
+                        }
+
+                    }
+                }
+            }
+            return null;
+        }
+
+        public void InsertarProgramacionScriptGarbetraEspecificos(ProgramacionScriptGarbetraEspecificos LstProgramacionScriptGarbetraEspecificos, string nombreServidor)
+        {
+            Instalador objInstalador = new Instalador(false);
+            string stringConexion = objInstalador.armarCadenaConexion(nombreServidor);
+
+            SqlConnectionStringBuilder stringBuilder = new SqlConnectionStringBuilder(stringConexion);
+            using (SqlConnection Conexion = new SqlConnection(stringBuilder.ConnectionString))
+            {
+                Conexion.Open();
+                using (var strSql = new SqlCommand("sp_InsertProgramacionScriptGarbetraEspecificos", Conexion))
+                {
+                    strSql.CommandType = CommandType.StoredProcedure;
+                    strSql.CommandTimeout = 600;
+                    strSql.Parameters.Add(new SqlParameter("@pidProgramacionScript", SqlDbType.UniqueIdentifier) { Value = LstProgramacionScriptGarbetraEspecificos.IdProgramacionScript });
+                    strSql.Parameters.Add(new SqlParameter("@pNombreProgScript", SqlDbType.VarChar, 100) { Value = LstProgramacionScriptGarbetraEspecificos.NombreProgScript });
+                    strSql.Parameters.Add(new SqlParameter("@pTipo", SqlDbType.Int) { Value = LstProgramacionScriptGarbetraEspecificos.Tipo });
+                    strSql.Parameters.Add(new SqlParameter("@pScriptSQL", SqlDbType.VarChar) { Value = LstProgramacionScriptGarbetraEspecificos.ScriptSQL });
+                    strSql.Parameters.Add(new SqlParameter("@pComentario", SqlDbType.VarChar, 150) { Value = LstProgramacionScriptGarbetraEspecificos.Comentario });
+                    strSql.Parameters.Add(new SqlParameter("@pNomOrigen", SqlDbType.VarChar, 80) { Value = LstProgramacionScriptGarbetraEspecificos.NomOrigen });
+                    strSql.Parameters.Add(new SqlParameter("@pModulo", SqlDbType.VarChar, 30) { Value = LstProgramacionScriptGarbetraEspecificos.Modulo });
+                    strSql.Parameters.Add(new SqlParameter("@pEsControlGarbetra", SqlDbType.Bit) { Value = LstProgramacionScriptGarbetraEspecificos.EsControlGarbetra });
+                    strSql.Parameters.Add(new SqlParameter("@pOrdenEjecucion", SqlDbType.Decimal) { Value = LstProgramacionScriptGarbetraEspecificos.OrdenEjecucion });
+                    strSql.Parameters.Add(new SqlParameter("@pEsPropio", SqlDbType.Bit) { Value = LstProgramacionScriptGarbetraEspecificos.EsPropio });
+                    if (LstProgramacionScriptGarbetraEspecificos.idTabla != null)
+                    {
+                        strSql.Parameters.Add(new SqlParameter("@pidTabla", SqlDbType.UniqueIdentifier) { Value = LstProgramacionScriptGarbetraEspecificos.idTabla });
+                    }
+                    else
+                    {
+                        strSql.Parameters.Add(new SqlParameter("@pidTabla", SqlDbType.UniqueIdentifier) { Value = DBNull.Value });
+                    }
+                    strSql.Parameters.Add(new SqlParameter("@pEliminar", SqlDbType.Bit) { Value = LstProgramacionScriptGarbetraEspecificos.Eliminar });
+                    strSql.Parameters.Add(new SqlParameter("@pFechaAct", SqlDbType.DateTime) { Value = LstProgramacionScriptGarbetraEspecificos.FechaAct });
+                    strSql.ExecuteNonQuery();
+                }
+                Conexion.Close();
+            }
+        }
+    }
+}
