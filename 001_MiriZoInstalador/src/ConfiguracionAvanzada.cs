@@ -14,8 +14,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using Infragistics.Win.UltraWinGrid;
-using MiriZo.ReglasNegocio;
-using Garbetra.Windows.BotIntegrador.EntidadesRegistro;
 
 namespace MiriZo.Instalador
 {
@@ -273,7 +271,7 @@ namespace MiriZo.Instalador
             }
         }
         //Metodo para agregar dinamicamente los campos proxy a la tabla de configuración global
-        private void actualizarCampoConfigGlobal(SqlConnection conexion, string nombreCampo, string tipoDato, string valorCampo)
+        internal static void actualizarCampoConfigGlobal(SqlConnection conexion, string nombreCampo, string tipoDato, string valorCampo)
         {
             string sqlCommandText = "If not Exists(select C.name " +
                                  "                 from sys.columns C inner join sys.objects O on O.object_id = c.object_id" +

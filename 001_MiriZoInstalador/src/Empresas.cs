@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using Garbetra.SIS.ReglasNegocio;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinGrid;
 using System.IO;
 using Microsoft.Win32;
 using System.Data.Sql;
-using Garbetra.SIS.ReglasNegocio;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
@@ -1001,6 +1000,46 @@ namespace MiriZo.Instalador
             }
         }
 
+
+        /// <summary>
+        /// Permite identificar el .NET Framework instalado en el equipo destino.
+        /// </summary>
+        private void validarFramework()
+        {
+            string informacionAdicional = "";
+            foreach (string uninstall in new[] { @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall", @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall" })
+            {
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(uninstall))
+                {
+                    if (rk != null && string.IsNullOrWhiteSpace(informacionAdicional))
+                    {
+                        foreach (string skName in rk.GetSubKeyNames())
+                        {
+                            using (RegistryKey sk = rk.OpenSubKey(skName))
+                            {
+                                var name = sk.GetValue("DisplayName");
+                                if (name != null && name.ToString().StartsWith("Microsoft .NET Framework 4"))
+                                {
+                                    informacionAdicional = name.ToString();
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            if (string.IsNullOrWhiteSpace(informacionAdicional))
+            {
+                informacionAdicional = "Framework No Disponible";
+                arbolRequisitos.Nodes["Software"].Nodes["Framework"].LeftImages.Add(Resources.stop);
+            }
+            else
+            {
+                arbolRequisitos.Nodes["Software"].Nodes["Framework"].LeftImages.Add(Resources.okGreen);
+            }
+
+            setTextArbol("Software", "Framework", informacionAdicional);
+        }
 
         /// <summary>
         /// Permite convertir bytes a gigabytes

@@ -7,7 +7,6 @@ using System.IO;
 using System.Security.Cryptography;
 using MiriZo.Firmas;
 using Xceed.FileSystem;
-using Garbetra.SIS.ReglasNegocio;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Diagnostics;

@@ -7,10 +7,11 @@ using System.Reflection;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Net.Sockets;
+using System.Threading;
 using System.Drawing;
 using System.ServiceProcess;
 using MiriZo.Instalador.Properties;
-using Garbetra.SIS.ReglasNegocio;
 using Xceed.Zip;
 using Xceed.FileSystem;
 using Xceed.Ftp;
@@ -76,7 +77,7 @@ namespace MiriZo.Instalador
             configGestion.Save(ConfigurationSaveMode.Modified);
         }
 
-        private string armarCadenaConexion(string servidor)
+        internal string armarCadenaConexion(string servidor)
         {
             SqlConnectionStringBuilder csName = new SqlConnectionStringBuilder();
             csName.DataSource = servidor;
@@ -341,6 +342,204 @@ namespace MiriZo.Instalador
 
             Xceed.Zip.ZipArchive.DefaultExtraHeaders = Xceed.Zip.ExtraHeaders.ExtendedTimeStamp | Xceed.Zip.ExtraHeaders.FileTimes;
             Xceed.Zip.ZipArchive.DefaultTempFolder = new Xceed.FileSystem.DiskFolder(Path.GetTempPath());
+        }
+
+        /// <summary>
+        /// Indica si se llega al servicio web configurado en MiriZo.Instalador.exe.config.
+        /// </summary>
+        public static bool TieneInternet()
+        {
+            try
+            {
+                using (ServiceMiriZoClient servicio = instanciarServicioWeb())
+                using (TcpClient cliente = new TcpClient())
+                {
+                    Uri direccion = servicio.Endpoint.Address.Uri;
+                    cliente.Connect(direccion.Host, direccion.Port);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Verifica la conexión con el servidor FTP de los instaladores.
+        /// </summary>
+        public static bool validarFTP()
+        {
+            try
+            {
+                using (FtpConnection conexion = new FtpConnection(Settings.Default.urlFTP, Settings.Default.puertoFTP, Settings.Default.usuarioFTP, Settings.Default.passwordFTP))
+                {
+                    if (new FtpFolder(conexion).GetFolder("FTPGarbetraRobot").Exists)
+                    {
+                        return true;
+                    }
+                }
+                Utilidades.MostrarMensajeError("El servidor FTP no contiene la carpeta FTPGarbetraRobot.", "Validar FTP");
+            }
+            catch (Exception ex)
+            {
+                Utilidades.MostrarMensajeError("No fue posible conectarse al servidor FTP. " + ex.Message, "Validar FTP");
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Crea el cliente del servicio web con el endpoint de MiriZo.Instalador.exe.config.
+        /// </summary>
+        public static ServiceMiriZoClient instanciarServicioWeb()
+        {
+            return new ServiceMiriZoClient();
+        }
+
+        private void Instalador_Load(object sender, EventArgs e)
+        {
+            lblVersion.Text = "versión MiriZo: " + Settings.Default.versionMiriZo;
+
+            //Ultima configuración guardada por crearXML
+            string rutaConfig = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location).ToUpper().Trim(), "configuracionMiriZo.xml");
+            XmlElement configuracion = null;
+            if (File.Exists(rutaConfig))
+            {
+                XmlDocument xmlConfig = new XmlDocument();
+                xmlConfig.Load(rutaConfig);
+                configuracion = xmlConfig.DocumentElement;
+                tipoInstalacion = configuracion["TipoInstalacion"]?.InnerText;
+            }
+
+            //Aplicaciones instaladas
+            validarOfimatica();
+            validarTeletransporte();
+            try
+            {
+                verificarSQLServer(tipoInstalacion);
+            }
+            catch (NotImplementedException)
+            {
+                //Sin enumerador de servidores ni servicios el SQL Server se toma como no instalado.
+            }
+
+            if (configuracion != null)
+            {
+                cboUsuarios.Text = configuracion["Usuarios"]?.InnerText;
+                txtRuta.Text = configuracion["Ruta"]?.InnerText;
+                cmbServ.Text = nombreServidor = configuracion["ServidorSQL"]?.InnerText;
+                optAutenticacion.CheckedIndex = configuracion["TipoAutenticacion"]?.InnerText == "False" ? 0 : 1;
+                txtControlGarbetra.Text = configuracion["ControlGarbetra"]?.InnerText;
+                txtUsuario.Text = configuracion["UsuarioSA"]?.InnerText;
+                txtPassSA.Text = configuracion["PassSA"]?.InnerText;
+                txtPassAplicacionOfimatica.Text = configuracion["PassAplicacionGarbetra"]?.InnerText;
+                txtRutaVistas.Text = configuracion["RutaVistas"]?.InnerText;
+                txtRutaDatos.Text = configuracion["RutaDatos"]?.InnerText;
+                txtRutaDefiniciones.Text = configuracion["RutaDefiniciones"]?.InnerText;
+                cmbPais.Text = configuracion["Pais"]?.InnerText;
+                chkInstalaTeletransporte.Checked = configuracion["InstalaTeletransporte"]?.InnerText == "True";
+                optTipoTeletransporte.CheckedIndex = configuracion["TipoTeletransporte"]?.InnerText == "False" ? 1 : 0;
+                txtUrlTeletransporte.Text = configuracion["URLServicioTeletransporte"]?.InnerText;
+                cboInstalacion.SelectedItem = tipoInstalacion;
+            }
+
+            if (ejecutarAutomatico)
+            {
+                btnAceptar_Click(this, EventArgs.Empty);
+            }
+        }
+
+        private void Instalador_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (enEjecucion)
+            {
+                Utilidades.MostrarMensajeAdv("El proceso de MiriZo está en ejecución. Espere a que finalice para cerrar la aplicación.", "MiriZo");
+                e.Cancel = true;
+            }
+        }
+
+        private void btnAceptar_Click(object sender, EventArgs e)
+        {
+            if (cboInstalacion.SelectedItem == null)
+            {
+                Utilidades.MostrarMensajeAdv("Debe seleccionar un tipo de instalación para continuar el proceso.", "Ejecutar MiriZo");
+                return;
+            }
+            if (string.IsNullOrWhiteSpace(txtRuta.Text))
+            {
+                Utilidades.MostrarMensajeAdv("Debe ingresar la ruta de instalación de Ofimática.", "Ejecutar MiriZo");
+                return;
+            }
+            if (string.IsNullOrWhiteSpace(cmbServ.Text))
+            {
+                Utilidades.MostrarMensajeAdv("El campo servidor no puede estar vacío.", "Ejecutar MiriZo");
+                return;
+            }
+
+            tipoInstalacion = cboInstalacion.SelectedItem.ToString();
+            numeroUsuarios = cboUsuarios.Text;
+            nombreServidor = cmbServ.Text.Trim();
+            rutaInstalacionOfimatica = txtRuta.Text.Trim();
+            rutaVistas = txtRutaVistas.Text.Trim();
+            rutaDatos = txtRutaDatos.Text.Trim();
+            pais = cmbPais.Text;
+            crearInstanciaSQL = chkCrearSQL.Checked;
+            crearEmpresaModelo = chkEmpresasModelo.Checked;
+            instalarIntegrador = ConfiguracionAvanzada.InstalaIntegrador;
+            clienteTeletransporte = optTipoTeletransporte.Value.ToString() == "True";
+            URLServicio = txtUrlTeletransporte.Text.Trim();
+            ctrlGarbetra = txtControlGarbetra.Text.Trim();
+            usuarioAplicacionGarbetra = "Aplicacion_Ofimatica";
+            passAplicacionGarbetra = txtPassAplicacionOfimatica.Text;
+            usarioSa = txtUsuario.Text;
+            passUsuarioSa = txtPassSA.Text;
+            tituloInstalaActualiza = existeGarbetra ? "Actualización" : "Instalación";
+
+            Thread hilo = new Thread(new ParameterizedThreadStart(procesoMiriZo));
+            hilo.Start();
+        }
+
+        /// <summary>
+        /// Muestra los controles que corresponden al tipo de instalación luego de un proceso.
+        /// </summary>
+        private void mostrarControles()
+        {
+            if (cboInstalacion.SelectedItem != null)
+            {
+                cboInstalacion_SelectedValueChanged(cboInstalacion, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Configura la cadena de conexión del ejecutor de tareas programadas.
+        /// </summary>
+        private void ConfigurarEjecutor(string ruta)
+        {
+            configurarConexionTareaProgramada(Path.Combine(ruta, @"AtlasCS\Tecnico\TareasProgramadas\Garbetra.ScheduledTasks.EjecutorAE.exe"), "Garbetra.ScheduledTasks.EjecutorAE.Properties.Settings");
+        }
+
+        /// <summary>
+        /// Configura la cadena de conexión del programador de tareas.
+        /// </summary>
+        private void ConfigurarProgramador(string ruta)
+        {
+            configurarConexionTareaProgramada(Path.Combine(ruta, @"AtlasCS\Tecnico\TareasProgramadas\Garbetra.ScheduledTasks.GarbetraProgramador.exe"), "Garbetra.ScheduledTasks.GarbetraProgramador.Properties.Settings");
+        }
+
+        private void configurarConexionTareaProgramada(string rutaExe, string nombreSeccion)
+        {
+            if (File.Exists(rutaExe))
+            {
+                SqlConnectionStringBuilder csName = new SqlConnectionStringBuilder(armarCadenaConexion(nombreServidor));
+                System.Configuration.Configuration configTarea = ConfigurationManager.OpenExeConfiguration(rutaExe);
+                UserSettingsGroup appGroup = configTarea.GetSectionGroup("userSettings") as UserSettingsGroup;
+                ClientSettingsSection settingsTarea = appGroup.Sections[nombreSeccion] as ClientSettingsSection;
+                SettingElement element = settingsTarea.Settings.Get("ConnectionString");
+                settingsTarea.Settings.Remove(element);
+                element.Value.ValueXml.InnerText = csName.ConnectionString.Trim();
+                settingsTarea.Settings.Add(element);
+                configTarea.Save(ConfigurationSaveMode.Modified);
+            }
         }
 
         private void btnConex_Click(object sender, EventArgs e)

@@ -8,6 +8,42 @@ namespace MiriZo.Instalador
 {
     public partial class Instalador
     {
+        private bool ejecutarAutomatico;
+        private bool enEjecucion;
+        private bool crearInstanciaSQL;
+        private bool crearEmpresaModelo;
+        private bool instalarIntegrador;
+        private bool clienteTeletransporte;
+        private bool existeGarbetra;
+        private bool existeSQL;
+        private bool existeTeletransporte;
+        private bool servicioSQLEnEjecucion;
+        private bool validaTope = true;
+        private string tipoInstalacion;
+        private string numeroUsuarios;
+        private string nombreServidor;
+        private string rutaInstalacionOfimatica;
+        private string rutaVistas;
+        private string rutaDatos;
+        private string pais;
+        private string rutaArchivosService;
+        private string URLServicio;
+        private string tituloInstalaActualiza;
+        private string ctrlGarbetra;
+        private string usuarioAplicacionGarbetra;
+        private string passAplicacionGarbetra;
+        private string usarioSa;
+        private string passUsuarioSa;
+
+        /// <summary>
+        /// Crea la ventana del instalador; con ejecutarAutomatico el proceso inicia al cargar con la configuración guardada.
+        /// </summary>
+        public Instalador(bool ejecutarAutomatico)
+        {
+            InitializeComponent();
+            this.ejecutarAutomatico = ejecutarAutomatico;
+        }
+
         private void setTextVersionMostrar(string textoMostrar)
         {
             if (this.lblVersionaActualizar.InvokeRequired)
@@ -165,6 +201,8 @@ namespace MiriZo.Instalador
                 this.configurarAgenteSeguridad(rutaConfig);
                 this.ConfigurarEjecutor(txtRuta.Text);
                 this.ConfigurarProgramador(txtRuta.Text);
+                this.ConfigurarPanelesAdministrativos(txtRuta.Text, URLServicio);
+                this.ConfigurarFacturacionElectColombia(txtRuta.Text);
             }
         }
 

@@ -23,10 +23,11 @@ using MiriZo.Instalador.Clases;
 using System.Drawing.Text;
 using MiriZo.Firmas;
 using System.Windows.Forms.VisualStyles;
-using Garbetra.SIS.ReglasNegocio.ClasesINI;
 using MiriZo.Instalador.Properties;
 using System.ServiceModel;
 using MiriZo.Instalador.miriZoService;
+using System.Xml.Linq;
+using static MiriZo.Firmas.objetoFirmas;
 
 namespace MiriZo.Instalador
 {
@@ -504,7 +505,7 @@ namespace MiriZo.Instalador
                                                 //Verificar Archivo para modificar la version Publicada en parametrizacion.
                                                 string rutaArchivoExiste = Path.Combine(rutaAtlasTecnico, @"AnalisisEstructuras\MiriZo.ValidaAccesoErp.exe");
                                                 if(System.IO.File.Exists(rutaArchivoExiste))
-                                                    actualizarCampoConfigGlobal(db, "VERSIONPUBLICADA", "numeric(12, 0)", versionPublicada);
+                                                    ConfiguracionAvanzada.actualizarCampoConfigGlobal(db, "VERSIONPUBLICADA", "numeric(12, 0)", versionPublicada);
                                             }
 
                                             db.Close();
@@ -943,6 +944,248 @@ namespace MiriZo.Instalador
             {
                 setEnabled(true);
                 enEjecucion = false;
+            }
+        }
+
+        /// <summary>
+        /// Consulta en el servicio web la licencia del cliente registrado en la base de control.
+        /// </summary>
+        private bool validarVersionCliente(SqlConnectionStringBuilder sbConexion, string logRutaArchivo, string logNombreArchivo)
+        {
+            string nit = "", clavePrimaria = "", claveSecundaria = "", codigoIdentificacion = "", idLicencia = "";
+            using (SqlConnection db = new SqlConnection(sbConexion.ConnectionString))
+            {
+                db.Open();
+                string cadenaSQL = "select NIT, CLAVEPRIMARIA, CLAVESECUNDARIA, CODIGOIDENTIFICACION, IDLICENCIA from CONFIGURACIONGLOBAL";
+                using (SqlCommand sqlComando = new SqlCommand(cadenaSQL, db) { CommandTimeout = 0 })
+                using (SqlDataReader lector = sqlComando.ExecuteReader())
+                {
+                    if (lector.Read())
+                    {
+                        nit = lector["NIT"].ToString().Trim();
+                        clavePrimaria = lector["CLAVEPRIMARIA"].ToString().Trim();
+                        claveSecundaria = lector["CLAVESECUNDARIA"].ToString().Trim();
+                        codigoIdentificacion = lector["CODIGOIDENTIFICACION"].ToString().Trim();
+                        idLicencia = lector["IDLICENCIA"].ToString().Trim();
+                    }
+                }
+                db.Close();
+            }
+
+            crearLogSucesos("Consultando licencia del cliente " + nit, logRutaArchivo, logNombreArchivo);
+            using (ServiceMiriZoClient servicio = instanciarServicioWeb())
+            {
+                VersionCliente version = servicio.ConsultarVersionClientePLUS(nit, clavePrimaria, claveSecundaria, codigoIdentificacion, string.Empty, idLicencia);
+                setTextMensajeLicencia(version.Mensaje);
+                crearLogSucesos("Licencia del cliente: " + version.Mensaje, logRutaArchivo, logNombreArchivo);
+                if (version.Licenciado)
+                {
+                    rutaArchivosService = version.RutaArchivos;
+                    setTextVersionMostrar("Versión a actualizar: " + servicio.consultarVersionActualizacion(rutaArchivosService));
+                }
+                return version.Licenciado;
+            }
+        }
+
+        /// <summary>
+        /// Versión de Ofimática instalada según la base de control; vacía si no se puede consultar.
+        /// </summary>
+        private string obtenerVersionActual()
+        {
+            try
+            {
+                using (SqlConnection db = new SqlConnection(armarCadenaConexion(nombreServidor)))
+                {
+                    db.Open();
+                    using (SqlCommand sqlComando = new SqlCommand("select VERSIONOFIMAINSTALADA from CONFIGURACIONGLOBAL", db) { CommandTimeout = 0 })
+                    {
+                        return Convert.ToString(sqlComando.ExecuteScalar()).Trim();
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Indica si otro proceso tiene abierto el archivo.
+        /// </summary>
+        private bool archivoEnUso(string rutaArchivo)
+        {
+            if (!File.Exists(rutaArchivo))
+            {
+                return false;
+            }
+            try
+            {
+                using (FileStream archivo = File.Open(rutaArchivo, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    return false;
+                }
+            }
+            catch (IOException)
+            {
+                return true;
+            }
+        }
+
+        private double MegaBytesToBytes(int megaBytes)
+        {
+            return megaBytes * 1024.0 * 1024.0;
+        }
+
+        /// <summary>
+        /// Desinstala ReportTools para que la actualización pueda reemplazar sus archivos.
+        /// </summary>
+        private void desinstalarReportTools(bool errorProceso)
+        {
+            if (errorProceso)
+            {
+                return;
+            }
+            foreach (string uninstall in new[] { @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall", @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall" })
+            {
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(uninstall))
+                {
+                    if (rk == null)
+                    {
+                        continue;
+                    }
+                    foreach (string skName in rk.GetSubKeyNames())
+                    {
+                        using (RegistryKey sk = rk.OpenSubKey(skName))
+                        {
+                            var name = sk.GetValue("DisplayName");
+                            if (name != null && name.ToString().Contains("ReportTools"))
+                            {
+                                Process procesoDesinstalar = new Process();
+                                procesoDesinstalar.StartInfo = new ProcessStartInfo("msiexec.exe", "/x " + skName + " /qn");
+                                procesoDesinstalar.Start();
+                                procesoDesinstalar.WaitForExit();
+                                return;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Descarga del FTP el paquete de archivos que arma el servicio y lo descomprime en la instalación.
+        /// </summary>
+        private void ActualizaArchivosCliente(ServiceMiriZoClient punteroServicio, List<objetoFirmas> archivosActualizar, string rutaDescarga)
+        {
+            string archivoZip = ObtenerArchivoActualizarPlus(archivosActualizar, rutaDescarga, punteroServicio);
+            punteroServicio.EliminarArchivoZip(archivoZip);
+            DescomprimirArchivosGarbetra(rutaDescarga, archivoZip, rutaInstalacionOfimatica);
+            File.Delete(Path.Combine(rutaDescarga, archivoZip));
+        }
+
+        /// <summary>
+        /// Genera el backup de las empresas marcadas para guardar backup al actualizar.
+        /// </summary>
+        private void ProcesoBackUpEmpresas(string cadenaConexion, string rutaBackup)
+        {
+            using (SqlConnection db = new SqlConnection(cadenaConexion))
+            {
+                db.Open();
+                foreach (Empresas empresa in Empresas.Consultar(cadenaConexion).Where(e => e.generaBackup))
+                {
+                    string archivoBackup = Path.Combine(rutaBackup, empresa.empresa + "_" + DateTime.Now.ToString("yyyyMMdd_HHmm") + ".bak");
+                    using (SqlCommand sqlComando = new SqlCommand("BACKUP DATABASE " + CitarIdentificador(empresa.empresa) + " TO DISK = @archivoBackup WITH INIT", db) { CommandTimeout = 0 })
+                    {
+                        sqlComando.Parameters.AddWithValue("@archivoBackup", archivoBackup);
+                        sqlComando.ExecuteNonQuery();
+                    }
+                }
+                db.Close();
+            }
+        }
+
+        /// <summary>
+        /// Adjunta las empresas modelo; con actualizarBaseDatos también se actualiza su estructura.
+        /// </summary>
+        private void ProcesoCrearEmpresaModelo(bool actualizarBaseDatos, string cadenaConexion)
+        {
+            AdjuntarEmpresasModelo(cadenaConexion, rutaInstalacionOfimatica, rutaDatos);
+            if (actualizarBaseDatos)
+            {
+                MiriZoVFP.ejecutar("3", cadenaConexion, rutaInstalacionOfimatica, txtPassAplicacionOfimatica.Value.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Crea el procedimiento almacenado con el script del archivo semilla.
+        /// </summary>
+        private void crearSPSemilla(string nombreSP, string rutaArchivoSemilla, SqlConnection db)
+        {
+            if (!File.Exists(rutaArchivoSemilla))
+            {
+                return;
+            }
+            string cuerpoSP = XDocument.Load(rutaArchivoSemilla).Root.Value;
+            string cadenaSQL = "If exists(select name from sys.objects where name = @nombreSP and type = 'P') Drop Procedure " + CitarIdentificador(nombreSP);
+            using (SqlCommand sqlComando = new SqlCommand(cadenaSQL, db) { CommandTimeout = 0 })
+            {
+                sqlComando.Parameters.AddWithValue("@nombreSP", nombreSP);
+                sqlComando.ExecuteNonQuery();
+            }
+            using (SqlCommand sqlComando = new SqlCommand("Create Procedure " + CitarIdentificador(nombreSP) + " As " + cuerpoSP, db) { CommandTimeout = 0 })
+            {
+                sqlComando.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// Registra en el servicio web el resultado de la actualización del cliente.
+        /// </summary>
+        private void actualizarRegistroActualizacion(SqlConnectionStringBuilder sbConexion, ServiceMiriZoClient punteroServicio, string versionActual, string versionPublicada, string detalle)
+        {
+            string nit = "", nombre = "", ciudad = "", versionSQL = "";
+            using (SqlConnection db = new SqlConnection(sbConexion.ConnectionString))
+            {
+                db.Open();
+                string cadenaSQL = "select NIT, NOMBRE, CIUDAD, SERVERPROPERTY('productversion') as VERSIONSQL from CONFIGURACIONGLOBAL";
+                using (SqlCommand sqlComando = new SqlCommand(cadenaSQL, db) { CommandTimeout = 0 })
+                using (SqlDataReader lector = sqlComando.ExecuteReader())
+                {
+                    if (lector.Read())
+                    {
+                        nit = lector["NIT"].ToString().Trim();
+                        nombre = lector["NOMBRE"].ToString().Trim();
+                        ciudad = lector["CIUDAD"].ToString().Trim();
+                        versionSQL = lector["VERSIONSQL"].ToString().Trim();
+                    }
+                }
+                db.Close();
+            }
+            punteroServicio.actualizarRegistroActualizacion(nit, nombre, ciudad, sbConexion.DataSource, Environment.MachineName, versionSQL,
+                Environment.OSVersion.ToString(), existeTeletransporte.ToString(), versionActual, versionPublicada, detalle, rutaArchivosService);
+        }
+
+        /// <summary>
+        /// Descomprime en su carpeta un instalador descargado comprimido.
+        /// </summary>
+        private void DescomprimirEjecutable(string directorio, string archivoZip)
+        {
+            DescomprimirArchivosGarbetra(directorio, archivoZip, directorio);
+        }
+
+        /// <summary>
+        /// Descarga de nuevo el instalador si su versión no es la publicada en el servicio.
+        /// </summary>
+        private void ActualizarEjecutable(string programa, string archivo, string rutaDescarga)
+        {
+            string rutaArchivo = Path.Combine(rutaDescarga, archivo);
+            using (ServiceMiriZoClient servicio = instanciarServicioWeb())
+            {
+                if (FileVersionInfo.GetVersionInfo(rutaArchivo).FileVersion != servicio.consultarVersionInstalador(programa))
+                {
+                    File.Delete(rutaArchivo);
+                    DescargarEjecutable(rutaDescarga, archivo);
+                }
             }
         }
     }

@@ -192,7 +192,7 @@ namespace MiriZo.Firmas
             return listaFirmas;
         }
 
-        static void crearLogSucesos(string texto, string path, string nombreArchivo = "seguimientoMiriZo.txt")
+        public static void crearLogSucesos(string texto, string path, string nombreArchivo = "seguimientoMiriZo.txt")
         {
 
             Directory.CreateDirectory(path);
