@@ -53,6 +53,8 @@ namespace MiriZo.Instalador
                             StyleManager.Load(stream);
                             Application.EnableVisualStyles();
                             Application.SetCompatibleTextRenderingDefault(false);
+                            // Como .NET en Windows, una excepción no controlada de la interfaz muestra su diálogo (Mono sin manejador cierra la ventana).
+                            Application.ThreadException += (s, e) => { if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort) Application.Exit(); };
                             Application.Run(new Instalador(ejecutarAutomatico));
                         }
                     }

@@ -1211,12 +1211,12 @@ namespace MiriZo.Diagnostico
             PdfSharp.Drawing.Layout.XTextFormatter tf = new PdfSharp.Drawing.Layout.XTextFormatter(graph);
             tf.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Center;
             //= Encabezado mas banner
-            PdfSharp.Drawing.XImage bannerImage = PdfSharp.Drawing.XImage.FromGdiPlusImage(MiriZo.Diagnostico.Properties.Resources.banner);
+            PdfSharp.Drawing.XImage bannerImage = PdfSharp.Drawing.XImage.FromStream(ImagenPng(MiriZo.Diagnostico.Properties.Resources.banner));
             // The banner spans the full width and is 80 points tall, so the body starts at 85,
             // just below it.
             graph.DrawImage(bannerImage, 0, 0, pdfPage.Width, 80);
 
-            PdfSharp.Drawing.XImage imageGarbetra = PdfSharp.Drawing.XImage.FromGdiPlusImage(MiriZo.Diagnostico.Properties.Resources.logotipo);
+            PdfSharp.Drawing.XImage imageGarbetra = PdfSharp.Drawing.XImage.FromStream(ImagenPng(MiriZo.Diagnostico.Properties.Resources.logotipo));
             // The logo is drawn at its own size at (10, 5) on top of the banner.
             graph.DrawImage(imageGarbetra, 10, 5);
 
@@ -1280,7 +1280,7 @@ namespace MiriZo.Diagnostico
                             Xpos = 15;
                             // The cast holds because validators add only Properties.Resources
                             // bitmaps to LeftImages.
-                            PdfSharp.Drawing.XImage imageEstado = PdfSharp.Drawing.XImage.FromGdiPlusImage((System.Drawing.Image)nodeSec.LeftImages[0]);
+                            PdfSharp.Drawing.XImage imageEstado = PdfSharp.Drawing.XImage.FromStream(ImagenPng((System.Drawing.Image)nodeSec.LeftImages[0]));
                             graph.DrawImage(imageEstado, Xpos, Yposition, 20, 20);
                         }
 

@@ -174,17 +174,19 @@ namespace MiriZo.Instalador.Tests
                 {
                     continue;
                 }
-                foreach (Form ventana in abiertos.Where(f => !vistos.Contains(f)))
+                foreach (Form ventana in abiertos.Where(f => f.Visible))
                 {
                     FieldInfo texto = ventana.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (texto == null && !cerrarTambien(ventana))
                     {
                         continue;
                     }
-                    vistos.Add(ventana);
-                    lock (textos)
+                    if (vistos.Add(ventana))
                     {
-                        textos.Add(texto != null ? (string)texto.GetValue(ventana) : ventana.GetType().Name);
+                        lock (textos)
+                        {
+                            textos.Add(texto != null ? (string)texto.GetValue(ventana) : ventana.GetType().Name);
+                        }
                     }
                     ventana.BeginInvoke((Action)(() => ventana.Close()));
                 }
