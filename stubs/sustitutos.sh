@@ -9,7 +9,7 @@ cd "$raiz"
 export MONO_IOMAP=all
 export TZDIR="$raiz/stubs/zonas"
 export PATH="$raiz/stubs/comandos:$PATH"
-export MIRIZO_SQL_DATOS="${MIRIZO_SQL_DATOS:-/tmp/mirizo-sql}"
+export MIRIZO_SQL_DATOS="${MIRIZO_SQL_DATOS:-$(mktemp -d)}"
 
 dotnet build MiriZo.slnx -nologo -v q || exit 1
 
