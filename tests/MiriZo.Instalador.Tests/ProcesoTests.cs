@@ -200,5 +200,45 @@ namespace MiriZo.Instalador.Tests
                 Assert.False(clave.validaClave);
             }
         }
+
+        private string[] VerificarConexiones(string servidor, string claveSa)
+        {
+            Entorno.Campo<Control>(instalador, "cmbServ").Text = servidor;
+            Entorno.Campo<Control>(instalador, "txtPassSA").Text = claveSa;
+            using (var mensajes = new Mensajes())
+            {
+                Entorno.Invocar(instalador, "btnConex_Click", null, EventArgs.Empty);
+                Entorno.Esperar(() => mensajes.Textos.Length > 0, 10);
+                return mensajes.Textos;
+            }
+        }
+
+        [Fact]
+        public void VerificarConexiones_ServidorVacioClaveErradaYLoginDeLaAplicacion()
+        {
+            Assert.Contains("no puede estar vacío", VerificarConexiones("", "Mirizo.123").Single());
+            Assert.Contains("Falló al tratar de conectarse", VerificarConexiones("127.0.0.1", "errada").Single());
+
+            Entorno.Campo<Control>(instalador, "txtPassSA").Text = "Mirizo.123";
+            Entorno.Invocar(instalador, "crearUsuarioAplicacionOfimatica", Cadena(), "Clave.App1");
+            Entorno.Campo<Control>(instalador, "txtPassAplicacionOfimatica").Text = "otra";
+            Assert.Contains("Falló al tratar de conectarse", VerificarConexiones("127.0.0.1", "Mirizo.123").Single());
+            Entorno.Campo<Control>(instalador, "txtPassAplicacionOfimatica").Text = "Clave.App1";
+            Assert.Contains("finalizado satisfactoriamente", VerificarConexiones("127.0.0.1", "Mirizo.123").Single());
+        }
+
+        [Fact]
+        public void GenerarFirmas_GuardaUnaFilaPorArchivo_YLaSegundaVezLasReemplaza()
+        {
+            Crear("AtlasCS/a.dll", "a");
+            string segundo = Crear("AtlasCS/Tecnico/b.dll", "bb");
+            string contar = "select count(*) from firmasActualizacion where rutaBase = '" + instalacion + "'";
+
+            objetoFirmas.GenerarFirmas(instalacion, Entorno.CadenaSa);
+            Assert.Equal(2, Convert.ToInt32(Consultar(contar)));
+            File.Delete(segundo);
+            objetoFirmas.GenerarFirmas(instalacion, Entorno.CadenaSa);
+            Assert.Equal(1, Convert.ToInt32(Consultar(contar)));
+        }
     }
 }
