@@ -11,7 +11,6 @@ namespace MiriZo.Diagnostico
 
         public Header() {
             this.lblTitulo.BackColor = Color.Transparent;
-            this.lblTitulo.ForeColor = Color.White;
             this.lblTitulo.Font = new Font("Verdana", 16F, FontStyle.Bold);
             this.lblTitulo.Dock = DockStyle.Fill;
             this.lblTitulo.TextAlign = ContentAlignment.MiddleLeft;
