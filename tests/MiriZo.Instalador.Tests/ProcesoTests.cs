@@ -77,6 +77,18 @@ namespace MiriZo.Instalador.Tests
         }
 
         [Fact]
+        public void DescargarEjecutable_CopiaDelFtpSoloLoPublicado()
+        {
+            string destino = Path.Combine(Entorno.CarpetaTemporal(), "Instaladores");
+            string publicado = Path.Combine(Entorno.Raiz, "stubs", "ftp", "FTPGarbetraRobot", "InstaladoresGarbetra", "Ofimatica.exe");
+
+            Assert.True((bool)Entorno.Invocar(instalador, "DescargarEjecutable", destino, "Ofimatica.exe"));
+            Assert.True((bool)Entorno.Invocar(instalador, "DescargarEjecutable", destino, "NoPublicado.exe"));
+            Assert.Equal(new[] { "Ofimatica.exe" }, Directory.GetFiles(destino).Select(Path.GetFileName));
+            Assert.Equal(File.ReadAllBytes(publicado), File.ReadAllBytes(Path.Combine(destino, "Ofimatica.exe")));
+        }
+
+        [Fact]
         public void DescomprimirArchivosGarbetra_RechazaRutasFueraDeLaInstalacion()
         {
             string zip = Path.Combine(instalacion, "malo.zip");
