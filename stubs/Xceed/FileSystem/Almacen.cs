@@ -28,7 +28,7 @@ namespace Xceed.FileSystem
         void Borrar(string ruta);
     }
 
-    internal class CarpetaAlmacen : AbstractFolder
+    public class CarpetaAlmacen : AbstractFolder
     {
         private static readonly StringComparison Comparacion = StringComparison.OrdinalIgnoreCase;
         private readonly IAlmacen almacen;

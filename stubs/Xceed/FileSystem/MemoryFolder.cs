@@ -6,23 +6,9 @@ using System.Linq;
 
 namespace Xceed.FileSystem
 {
-    public class MemoryFolder : AbstractFolder
+    public class MemoryFolder : CarpetaAlmacen
     {
-        private readonly CarpetaAlmacen raiz = new CarpetaAlmacen(new AlmacenMemoria(), string.Empty);
-
-        public MemoryFolder() { }
-
-        public override string FullName => raiz.FullName;
-        public override bool Exists => raiz.Exists;
-        public override void Delete() => raiz.Delete();
-        public override AbstractFolder GetFolder(string folderName) => raiz.GetFolder(folderName);
-        public override AbstractFile GetFile(string fileName) => raiz.GetFile(fileName);
-        public override AbstractFolder CreateFolder(string folderName) => raiz.CreateFolder(folderName);
-        public override AbstractFile[] GetFiles(bool recursive) => raiz.GetFiles(recursive);
-        internal override string Nombre => raiz.Nombre;
-        internal override IEnumerable<AbstractFile> ObtenerArchivos() => raiz.ObtenerArchivos();
-        internal override IEnumerable<AbstractFolder> ObtenerSubcarpetas() => raiz.ObtenerSubcarpetas();
-        internal override void Escribir(string nombre, Stream datos, DateTime fecha, bool reemplazar) => raiz.Escribir(nombre, datos, fecha, reemplazar);
+        public MemoryFolder() : base(new AlmacenMemoria(), string.Empty) { }
 
         private class AlmacenMemoria : IAlmacen
         {

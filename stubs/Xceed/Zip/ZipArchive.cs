@@ -10,32 +10,15 @@ using ZipComprimido = System.IO.Compression.ZipArchive;
 
 namespace Xceed.Zip
 {
-    public class ZipArchive : AbstractFolder
+    public class ZipArchive : CarpetaAlmacen
     {
-        private readonly CarpetaAlmacen raiz;
-
-        public ZipArchive(AbstractFile zipFile)
-        {
-            raiz = new CarpetaAlmacen(new AlmacenZip(zipFile), string.Empty);
-        }
+        public ZipArchive(AbstractFile zipFile) : base(new AlmacenZip(zipFile), string.Empty) { }
 
         /// <summary>Se guarda y no cambia nada: las entradas llevan siempre la fecha del archivo.</summary>
         public static ExtraHeaders DefaultExtraHeaders { get; set; } = ExtraHeaders.FileTimes;
 
         /// <summary>Se guarda y no se usa: los cambios se preparan en memoria.</summary>
         public static AbstractFolder DefaultTempFolder { get; set; }
-
-        public override string FullName => raiz.FullName;
-        public override bool Exists => raiz.Exists;
-        public override void Delete() => raiz.Delete();
-        public override AbstractFolder GetFolder(string folderName) => raiz.GetFolder(folderName);
-        public override AbstractFile GetFile(string fileName) => raiz.GetFile(fileName);
-        public override AbstractFolder CreateFolder(string folderName) => raiz.CreateFolder(folderName);
-        public override AbstractFile[] GetFiles(bool recursive) => raiz.GetFiles(recursive);
-        internal override string Nombre => raiz.Nombre;
-        internal override IEnumerable<AbstractFile> ObtenerArchivos() => raiz.ObtenerArchivos();
-        internal override IEnumerable<AbstractFolder> ObtenerSubcarpetas() => raiz.ObtenerSubcarpetas();
-        internal override void Escribir(string nombre, Stream datos, DateTime fecha, bool reemplazar) => raiz.Escribir(nombre, datos, fecha, reemplazar);
 
         /// <summary>Las entradas del ZIP como almacén de rutas con '/'.</summary>
         private class AlmacenZip : IAlmacen
