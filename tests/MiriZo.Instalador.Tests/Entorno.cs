@@ -10,7 +10,10 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// Sin contexto de sincronización en el hilo de la prueba (ni el de xunit ni el que Mono instala al crear un
+// formulario): Mono continúa en él la lectura de la respuesta del servicio web, y con el hilo esperándola la
+// llamada a veces quedaba colgada hasta su tiempo límite.
+[assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = -1)]
 
 namespace MiriZo.Instalador.Tests
 {
@@ -27,6 +30,7 @@ namespace MiriZo.Instalador.Tests
 
         static Entorno()
         {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             if (Assembly.GetEntryAssembly() != null)
             {
                 return;
