@@ -76,7 +76,7 @@ namespace MiriZo.Firmas
                             var query = "Delete firmasActualizacion where rutaBase = @rutaBase ";
                             using (var cmd = new SqlCommand(query, cn) { CommandTimeout = 0 })
                             {
-                                cmd.Parameters.AddWithValue("@rutaBase", rutaProgramas);
+                                cmd.Parameters.AddWithValue("@rutaBase", rutaProgramas.EndsWith(@"\") ? rutaProgramas.Substring(0, rutaProgramas.Length - 1) : rutaProgramas);
                                 cmd.ExecuteNonQuery();
                             }
                             cn.Close();
@@ -161,11 +161,11 @@ namespace MiriZo.Firmas
                         DateTime horaLocal = TimeZoneInfo.ConvertTime(info.LastWriteTime, TimeZoneInfo.Local, tzone);
 
                         oFirmas.rutaBase = rutaBase;
-                        oFirmas.Directorio = item.FullName.Replace(item.Name, "").Replace(rutaBase, "");
+                        oFirmas.Directorio = item.FullName.Remove(item.FullName.Length - item.Name.Length).Replace(rutaBase, "");
                         oFirmas.nombre = item.Name;
                         oFirmas.tamano = (int)info.Length;
                         oFirmas.fechaHora = horaLocal;
-                        oFirmas.firma = info.Length.ToString().Trim() + horaLocal.Year + horaLocal.Month + horaLocal.Day + horaLocal.Hour + horaLocal.Minute;
+                        oFirmas.firma = info.Length.ToString().Trim() + horaLocal.Year + horaLocal.Month.ToString("00") + horaLocal.Day.ToString("00") + horaLocal.Hour.ToString("00") + horaLocal.Minute.ToString("00");
                         listaFirmas.Add(oFirmas);
 
                     }

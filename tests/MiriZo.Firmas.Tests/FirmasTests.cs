@@ -28,7 +28,7 @@ namespace MiriZo.Firmas.Tests
             Assert.Equal(5, firma.tamano);
             DateTime bogota = TimeZoneInfo.ConvertTime(fecha, TimeZoneInfo.Local, TimeZoneInfo.FindSystemTimeZoneById("America/Bogota"));
             Assert.Equal(bogota, firma.fechaHora);
-            Assert.Equal("5" + bogota.Year + bogota.Month + bogota.Day + bogota.Hour + bogota.Minute, firma.firma);
+            Assert.Equal("5" + bogota.ToString("yyyyMMddHHmm"), firma.firma);
             Directory.Delete(raiz, true);
         }
 

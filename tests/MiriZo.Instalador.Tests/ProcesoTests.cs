@@ -251,6 +251,8 @@ namespace MiriZo.Instalador.Tests
             File.Delete(segundo);
             objetoFirmas.GenerarFirmas(instalacion, Entorno.CadenaSa);
             Assert.Equal(1, Convert.ToInt32(Consultar(contar)));
+            objetoFirmas.GenerarFirmas(instalacion + "\\", Entorno.CadenaSa);
+            Assert.Equal(1, Convert.ToInt32(Consultar(contar)));
         }
     }
 }
