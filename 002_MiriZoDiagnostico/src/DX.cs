@@ -492,6 +492,7 @@ namespace MiriZo.Diagnostico
                     string[] split = ((string)key.GetValue("")).Split('.');
                     if (int.TryParse(split[split.Length - 1], out res))
                         ver = res.ToString();
+                    key.Close();
                 }
 
                 var edicion = "";
@@ -549,6 +550,7 @@ namespace MiriZo.Diagnostico
                 ManagementScope msc = new ManagementScope("\\\\" + Environment.MachineName + "\\root\\SecurityCenter2");
                 ObjectQuery oq = new ObjectQuery("select * from FirewallProduct");
                 ManagementObjectSearcher q = new ManagementObjectSearcher(msc, oq);
+                try { q.Scope.Connect(); } catch (ManagementException) { }
                 // The registry search in the else branch runs whenever the scope reports it is not
                 // connected. Both branches feed the same presentation block below.
                 if (q.Scope.IsConnected) {
@@ -707,6 +709,7 @@ namespace MiriZo.Diagnostico
                 ManagementScope msc = new ManagementScope("\\\\" + Environment.MachineName + "\\root\\SecurityCenter2");
                 ObjectQuery oq = new ObjectQuery("select * from AntiVirusProduct");
                 ManagementObjectSearcher q = new ManagementObjectSearcher(msc, oq);
+                try { q.Scope.Connect(); } catch (ManagementException) { }
                 if (q.Scope.IsConnected) {
                     ManagementObjectCollection moc = q.Get();
                     if (!(moc.Count > 0)) {
@@ -886,6 +889,7 @@ namespace MiriZo.Diagnostico
                             contadorServers++;
                             nombreRedReal += " " + contadorServers.ToString() + ". Servidor:" + servidor;
                         }
+                        instalado.Close();
                     }
                 }
                 #endregion
@@ -1291,7 +1295,7 @@ namespace MiriZo.Diagnostico
                             // Each child gets a fixed 50-point-tall text box starting at x = 50.
                             // Longer texts are clipped to that height rather than pushing later
                             // rows down.
-                            PdfSharp.Drawing.XRect contenedorSecundario = new PdfSharp.Drawing.XRect(Xpos, Yposition + 3, pdfPage.Width - Xpos + 10, 50);
+                            PdfSharp.Drawing.XRect contenedorSecundario = new PdfSharp.Drawing.XRect(Xpos, Yposition + 3, pdfPage.Width - Xpos - 10, 50);
                             graph.DrawRectangle(PdfSharp.Drawing.XBrushes.White, contenedorSecundario);
                             PdfSharp.Drawing.Layout.XTextFormatter tfSecundario = new PdfSharp.Drawing.Layout.XTextFormatter(graph);
                             tfSecundario.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Left;
