@@ -53,7 +53,7 @@ namespace MiriZo.Instalador
                     txtDireccionProxy.Text = nConfig.GetElementsByTagName("direccionProxy")[0].InnerText;
                     txtUsuarioProxy.Text = nConfig.GetElementsByTagName("usuarioProxy")[0].InnerText;
                     txtPuertoProxy.Value = nConfig.GetElementsByTagName("puertoProxy")[0].InnerText;
-                    txtClaveProxy.Text = nConfig.GetElementsByTagName("claveProxy")[0].InnerText;
+                    txtClaveProxy.Text = Utilidades.LeerClave(nConfig.GetElementsByTagName("claveProxy")[0].InnerText);
                     //Carga de valores de tarea
                     chkProgramar.Checked = false;
                     if (nConfig.GetElementsByTagName("programarActualizacion")[0].InnerText == "True")
@@ -62,7 +62,7 @@ namespace MiriZo.Instalador
                     txtRepetir.Text = nConfig.GetElementsByTagName("repetirTarea")[0].InnerText;
                     timeHoraInicio.Value = nConfig.GetElementsByTagName("horaTarea")[0].InnerText;
                     txtCredencialUsuario.Text = nConfig.GetElementsByTagName("credencialUsuario")[0].InnerText;
-                    txtCredencialPass.Value = nConfig.GetElementsByTagName("credencialPass")[0].InnerText;
+                    txtCredencialPass.Value = Utilidades.LeerClave(nConfig.GetElementsByTagName("credencialPass")[0].InnerText);
                     chkLunes.Checked = false;
                     if (nConfig.GetElementsByTagName("Lunes")[0].InnerText == "True")
                     { chkLunes.Checked = true; }
@@ -106,6 +106,22 @@ namespace MiriZo.Instalador
 
         private void btnAceptar_Click(object sender, EventArgs e)
         {
+            string credenciales = "";
+            if (!String.IsNullOrWhiteSpace(txtCredencialUsuario.Text))
+            {
+                if (!String.IsNullOrWhiteSpace(txtCredencialPass.Text))
+                    credenciales = " /ru " + Entrecomillar(txtCredencialUsuario.Text.Trim()) + " /rp " + Entrecomillar(txtCredencialPass.Text.Trim()); 
+                else
+                {
+                    Utilidades.MostrarMensajeInfo("Debe ingresar la contraseña del usuario ingresado para las credenciales de seguridad.", "Programar Actualización");
+                    return;
+                }
+            }
+            if (chkProgramar.Checked && cmbFrecuencia.SelectedItem == null)
+            {
+                Utilidades.MostrarMensajeInfo("Debe seleccionar la frecuencia de la actualización.", "Programar Actualización");
+                return;
+            }
             #region Cambio Direccion Servicio Web
             string rutaEjecutable = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\MiriZo.Instalador.exe";
             System.Configuration.Configuration configuration = System.Configuration.ConfigurationManager.OpenExeConfiguration(rutaEjecutable);
@@ -127,14 +143,14 @@ namespace MiriZo.Instalador
                        new XElement("direccionProxy", txtDireccionProxy.Text),
                        new XElement("usuarioProxy", txtUsuarioProxy.Text),
                        new XElement("puertoProxy", txtPuertoProxy.Text),
-                       new XElement("claveProxy", txtClaveProxy.Text),
+                       new XElement("claveProxy", Utilidades.ProtegerClave(txtClaveProxy.Text)),
                        new XElement("programarActualizacion", chkProgramar.Checked.ToString()),
                        new XElement("frecuenciaTarea", cmbFrecuencia.Text),
                        new XElement("repetirTarea", txtRepetir.Text),
                         new XElement("diasMes", txtDiasMes.Text),
                        new XElement("horaTarea", timeHoraInicio.Value.ToString()),
                        new XElement("credencialUsuario", txtCredencialUsuario.Text),
-                       new XElement("credencialPass", txtCredencialPass.Text),
+                       new XElement("credencialPass", Utilidades.ProtegerClave(txtCredencialPass.Text)),
                        new XElement("Lunes", chkLunes.Checked.ToString()),
                        new XElement("Martes", chkMartes.Checked.ToString()),
                        new XElement("Miercoles", chkMiercoles.Checked.ToString()),
@@ -156,17 +172,6 @@ namespace MiriZo.Instalador
 
                 string taskName = "MiriZoActualizacion";
                 string curFile = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\MiriZo.Instalador.exe";
-                string credenciales = "";
-                if (!String.IsNullOrWhiteSpace(txtCredencialUsuario.Text))
-                {
-                    if (!String.IsNullOrWhiteSpace(txtCredencialPass.Text))
-                        credenciales = " /ru " + Entrecomillar(txtCredencialUsuario.Text.Trim()) + " /rp " + Entrecomillar(txtCredencialPass.Text.Trim()); 
-                    else
-                    {
-                        Utilidades.MostrarMensajeInfo("Debe ingresar la contraseña del usuario ingresado para las credenciales de seguridad.", "Programar Actualización");
-                        return;
-                    }
-                }
                 Process pro = new Process();
                 ProcessStartInfo si = new ProcessStartInfo("SchTasks.exe");
                 si.UseShellExecute = false;
@@ -174,6 +179,7 @@ namespace MiriZo.Instalador
                 pro.StartInfo = si;
                 pro.Start();
                 pro.WaitForExit();
+                pro.Close();
                 if (chkProgramar.Checked)
                 {
                     string repetir = " /mo " + Entrecomillar(txtRepetir.Text.Trim());
@@ -209,10 +215,11 @@ namespace MiriZo.Instalador
                     Process procesoTask = new Process();
                     ProcessStartInfo startInfo = new ProcessStartInfo("SchTasks.exe");
                     startInfo.UseShellExecute = false;
-                    startInfo.Arguments = "/Create /f /tn " + taskName + " /tr \"" + curFile + " TRUE \" /sc " + frecuencia + repetir + dias + " /st " + horaIni + credenciales;
+                    startInfo.Arguments = "/Create /f /tn " + taskName + " /tr " + Entrecomillar(Entrecomillar(curFile) + " TRUE ") + " /sc " + frecuencia + repetir + dias + " /st " + horaIni + credenciales;
                     procesoTask.StartInfo = startInfo;
                     procesoTask.Start();
                     procesoTask.WaitForExit();
+                    procesoTask.Close();
                 }
                 #endregion
 

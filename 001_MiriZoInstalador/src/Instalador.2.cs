@@ -54,7 +54,8 @@ namespace MiriZo.Instalador
                                 if (name != null && (name.ToString() == "Servidor Teletransporte" || name.ToString() == "Cliente Teletransporte"))
                                 {
                                     listaAplicaciones.Add(name.ToString());
-                                    existeTeletransporte = true;
+                                    if (name.ToString() == (tipoInstalacion == "Servidor" ? "Servidor Teletransporte" : "Cliente Teletransporte"))
+                                        existeTeletransporte = true;
 
                                 }
                             }
@@ -262,7 +263,7 @@ namespace MiriZo.Instalador
                 
                 Assembly assembly = officeType.Assembly;
                 FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(assembly.Location);
-                string version = fvi.FileVersion;
+                string version = "";
 
 
                 RegistryKey reg = Registry.ClassesRoot.OpenSubKey("Excel.Application\\CurVer");
@@ -275,6 +276,7 @@ namespace MiriZo.Instalador
                     {
                         version = verNo.ToString();
                     }
+                    reg.Close();
                 }
 
                 string excelVersion = "";
@@ -315,6 +317,7 @@ namespace MiriZo.Instalador
             {
                 var wmiQuery = @"\\" + Environment.MachineName + "\\root\\SecurityCenter2";
                 var searcher = new ManagementObjectSearcher(wmiQuery, "select * from FirewallProduct");
+                try { searcher.Scope.Connect(); } catch (ManagementException) { }
                 if (searcher.Scope.IsConnected)
                 {
                     var products = searcher.Get();
@@ -460,7 +463,7 @@ namespace MiriZo.Instalador
                             string osArchitecture = mo.Properties["OSArchitecture"].Value.ToString();
                             string[] osVersion = caption2.Split('.');
 
-                            double osActual = System.Convert.ToDouble(osVersion[0] + "." + osVersion[1]);
+                            double osActual = System.Convert.ToDouble(osVersion[0] + "." + osVersion[1], System.Globalization.CultureInfo.InvariantCulture);
 
                             if (osActual >= 6.0 && ((sistemaOperativoServer && caption.ToString().ToLower().Contains("server") || !sistemaOperativoServer)))
                             {
@@ -516,6 +519,7 @@ namespace MiriZo.Instalador
             {
                 var wmiQuery = @"\\" + Environment.MachineName + "\\root\\SecurityCenter2";
                 var searcher = new ManagementObjectSearcher(wmiQuery, "select * from AntiVirusProduct");
+                try { searcher.Scope.Connect(); } catch (ManagementException) { }
                 if (searcher.Scope.IsConnected)
                 {
                     var products = searcher.Get();
@@ -702,6 +706,7 @@ namespace MiriZo.Instalador
                             consecutivo++;
                             informacionAdicional += " " + consecutivo + ". Servidor:" + instanceName;
                         }
+                        instanceKey.Close();
                     }
                 }
 

@@ -52,6 +52,10 @@ namespace MiriZo.Instalador
                     {
                         ejecutable.CopyTo(localFolder, true);
                     }
+                    else
+                    {
+                        return false;
+                    }
                 }
 
                 return true;
@@ -281,6 +285,7 @@ namespace MiriZo.Instalador
             process.StartInfo = startInfo;
             process.Start();
             process.WaitForExit();
+            process.Close();
 
             if (rutaOrigen.Trim().ToUpper() != rutaDestino.Trim().ToUpper())
             {

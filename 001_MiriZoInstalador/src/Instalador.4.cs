@@ -431,8 +431,8 @@ namespace MiriZo.Instalador
                 optAutenticacion.CheckedIndex = configuracion["TipoAutenticacion"]?.InnerText == "False" ? 0 : 1;
                 txtControlGarbetra.Text = configuracion["ControlGarbetra"]?.InnerText;
                 txtUsuario.Text = configuracion["UsuarioSA"]?.InnerText;
-                txtPassSA.Text = configuracion["PassSA"]?.InnerText;
-                txtPassAplicacionOfimatica.Text = configuracion["PassAplicacionGarbetra"]?.InnerText;
+                txtPassSA.Text = Utilidades.LeerClave(configuracion["PassSA"]?.InnerText);
+                txtPassAplicacionOfimatica.Text = Utilidades.LeerClave(configuracion["PassAplicacionGarbetra"]?.InnerText);
                 txtRutaVistas.Text = configuracion["RutaVistas"]?.InnerText;
                 txtRutaDatos.Text = configuracion["RutaDatos"]?.InnerText;
                 txtRutaDefiniciones.Text = configuracion["RutaDefiniciones"]?.InnerText;
@@ -740,6 +740,7 @@ namespace MiriZo.Instalador
             }
             else
             {
+                txtUrlTeletransporte.Enabled = false;
                 optTipoTeletransporte.Enabled = false;
             }
         }

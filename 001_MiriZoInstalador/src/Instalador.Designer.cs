@@ -142,8 +142,8 @@ namespace MiriZo.Instalador
 
                         new XElement("ControlGarbetra", txtControlGarbetra.Text),
                         new XElement("UsuarioSA", txtUsuario.Text),
-                        new XElement("PassSA", txtPassSA.Text),
-                        new XElement("PassAplicacionGarbetra", txtPassAplicacionOfimatica.Text),
+                        new XElement("PassSA", Utilidades.ProtegerClave(txtPassSA.Text)),
+                        new XElement("PassAplicacionGarbetra", Utilidades.ProtegerClave(txtPassAplicacionOfimatica.Text)),
 
                         new XElement("RutaVistas", txtRutaVistas.Text),
                         new XElement("RutaDatos", txtRutaDatos.Text),

@@ -480,7 +480,7 @@ namespace MiriZo.Instalador
 
                                         Process procesoAE = new Process();
                                         ProcessStartInfo descargaAE = new ProcessStartInfo(rutaEjecutable);
-                                        descargaAE.Arguments = "\"" + cadenaConexion + "\" C:\\ C:\\ " + rutaLog + " TRUE";
+                                        descargaAE.Arguments = "\"" + cadenaConexion + "\" C:\\ C:\\ \"" + rutaLog + "\" TRUE";
                                         procesoAE.StartInfo = descargaAE;
                                         procesoAE.Start();
                                         arbolActualiza.Nodes["Analisis"].LeftImages.Add(Properties.Resources.okGreen);
@@ -683,7 +683,7 @@ namespace MiriZo.Instalador
 
                                     Process procesoInstalador = new Process();
                                     ProcessStartInfo descargaInstalador = new ProcessStartInfo(rutaArchivo);
-                                    descargaInstalador.Arguments = "TARGETDIR=" + rutaInstalacionOfimatica;
+                                    descargaInstalador.Arguments = "TARGETDIR=\"" + rutaInstalacionOfimatica + "\"";
                                     procesoInstalador.StartInfo = descargaInstalador;
                                     procesoInstalador.Start();
                                     procesoInstalador.WaitForExit();
@@ -724,7 +724,7 @@ namespace MiriZo.Instalador
 
                                                 Process procesoInstalador2 = new Process();
                                                 ProcessStartInfo descargaInstalador2 = new ProcessStartInfo(rutaArchivo2);
-                                                descargaInstalador2.Arguments = "TARGETDIR=" + rutaPrograma2;
+                                                descargaInstalador2.Arguments = "TARGETDIR=\"" + rutaPrograma2 + "\"";
                                                 procesoInstalador2.StartInfo = descargaInstalador2;
                                                 procesoInstalador2.Start();
                                                 procesoInstalador2.WaitForExit();
@@ -755,7 +755,7 @@ namespace MiriZo.Instalador
 
                                         Process procesoInstalador3 = new Process();
                                         ProcessStartInfo descargaInstalador3 = new ProcessStartInfo(rutaArchivo3);
-                                        descargaInstalador3.Arguments = "TARGETDIR=" + rutaInstalacionOfimatica;
+                                        descargaInstalador3.Arguments = "TARGETDIR=\"" + rutaInstalacionOfimatica + "\"";
                                         procesoInstalador3.StartInfo = descargaInstalador3;
                                         procesoInstalador3.Start();
                                         procesoInstalador3.WaitForExit();
@@ -858,7 +858,7 @@ namespace MiriZo.Instalador
 
                                         Process procesoInstalador4 = new Process();
                                         ProcessStartInfo descargaInstalador4 = new ProcessStartInfo(rutaArchivo);
-                                        descargaInstalador4.Arguments = "TARGETDIR=" + rutaPrograma;
+                                        descargaInstalador4.Arguments = "TARGETDIR=\"" + rutaPrograma + "\"";
                                         procesoInstalador4.StartInfo = descargaInstalador4;
                                         procesoInstalador4.Start();
                                         procesoInstalador4.WaitForExit();
@@ -894,8 +894,10 @@ namespace MiriZo.Instalador
 
                                 Thread hilo = new Thread(new ParameterizedThreadStart(procesoMiriZo));
                                 hilo.Start();
+                                hilo.Join();
 
                                 mostrarMensajeInfo = false;
+                                return;
                             }
                             else
                             {

@@ -28,13 +28,13 @@ namespace MiriZo.Instalador
             else
             {
                 usuarioControlGarbetra = csBuilder.UserID + " ";
-                claveControlGarbetra = csBuilder.Password + " ";
+                claveControlGarbetra = "\"" + csBuilder.Password + "\" ";
             }
 
             proceso = proceso + " ";
-            passAplicacionOfimatica = passAplicacionOfimatica + " ";
+            passAplicacionOfimatica = "\"" + passAplicacionOfimatica + "\" ";
 
-            string rutasWithGuid = Path.Combine(rutaInstalacion, @"AtlasCS\Usuarios\SuperUsr") + " ";
+            string rutasWithGuid = "\"" + Path.Combine(rutaInstalacion, @"AtlasCS\Usuarios\SuperUsr") + "\" ";
             string rutaConfiguracion = Path.Combine(rutaInstalacion, @"AtlasCS\Comun\CfgAtlas.Cfg");
 
             if(proceso.Trim() == "2")
@@ -65,7 +65,7 @@ namespace MiriZo.Instalador
             startInfo.Arguments = proceso + servidor +
                                   modoAutenticacion + usuarioControlGarbetra + claveControlGarbetra + nombreBD +
                                   passAplicacionOfimatica +
-                                  rutasWithGuid + rutaConfiguracion;
+                                  rutasWithGuid + "\"" + rutaConfiguracion + "\"";
             proc.StartInfo = startInfo;
             proc.Start();
             proc.WaitForExit();

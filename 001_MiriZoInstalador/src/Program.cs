@@ -143,6 +143,10 @@ namespace MiriZo.Instalador
                     {
                         f.CopyTo(carpetaLocalInstaladoresGarbetra, true);
                     }
+                    else
+                    {
+                        return false;
+                    }
                 }
 
                 return true;

@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Security.Principal;
+using System.Text;
 
 namespace MiriZo.Instalador
 {
@@ -42,6 +43,25 @@ namespace MiriZo.Instalador
         public static void MostrarMensajeInfo(string Mensaje, string tituloMensaje)
         {
             MessageBox.Show(Mensaje, tituloMensaje, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        //Cifra una clave con la protección de datos del equipo para guardarla en los archivos de configuración
+        public static string ProtegerClave(string clave)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(clave), null, DataProtectionScope.LocalMachine));
+        }
+
+        //Descifra una clave guardada con ProtegerClave; la que se guardó sin cifrar se devuelve tal cual
+        public static string LeerClave(string valor)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(valor), null, DataProtectionScope.LocalMachine));
+            }
+            catch (Exception)
+            {
+                return valor;
+            }
         }
 
 

@@ -477,11 +477,12 @@ namespace MiriZo.Diagnostico
                 this.arbolRequisitos.Nodes["Software"].Nodes["Excel"].Text = "Excel No Disponible";
                 this.arbolRequisitos.Nodes["Software"].Nodes["Excel"].LeftImages.Add(Properties.Resources.stop);
             } else {
-                // ver starts as the file version of the assembly that holds the returned type. It
-                // is used only when the CurVer key is missing or its last segment is not a number.
+                // The returned type lives in the runtime's own assembly, so its file version says
+                // nothing of Excel: ver stays empty when the CurVer key is missing or its last
+                // segment is not a number.
                 var asm = XL.Assembly;
                 var vi = FileVersionInfo.GetVersionInfo(asm.Location);
-                string ver = vi.FileVersion;
+                string ver = "";
 
                 // CurVer's default value names the versioned ProgID. For example,
                 // "Excel.Application.15" splits on dots, the last piece "15" parses, and ver

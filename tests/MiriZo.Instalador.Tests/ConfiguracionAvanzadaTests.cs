@@ -88,17 +88,20 @@ namespace MiriZo.Instalador.Tests
 
             XElement xml = XElement.Load(Path.Combine(Entorno.CarpetaAplicacion, "configuracionAvanzada.xml"));
             Assert.Equal("True", xml.Element("usaProxy").Value);
+            Assert.NotEqual("claveProxy", xml.Element("claveProxy").Value);
             Assert.Equal("proxy.empresa.local", xml.Element("direccionProxy").Value);
             Assert.Equal("Semanal", xml.Element("frecuenciaTarea").Value);
             Assert.Equal("proxy.empresa.local", Consultar("select direccionProxy from CONFIGURACIONGLOBAL"));
             Assert.Equal("3128", Consultar("select puertoProxy from CONFIGURACIONGLOBAL"));
             Assert.Equal(false, Consultar("select GENERABACKUP from mtempresa where CODEMPRESA='EMPRESA1'"));
             Assert.EndsWith("/sc WEEKLY /mo 2 /d MON,WED /st 22:30", UltimaLlamada());
+            Assert.Contains("MiriZo.Instalador.exe\" TRUE ", UltimaLlamada());
             Assert.Equal(new[] { "MiriZoActualizacion" }, File.ReadAllLines(Path.Combine(registro, "tareas.txt")));
 
             dialogo = Abrir();
             Assert.True(Entorno.Campo<UltraCheckEditor>(dialogo, "chkProxy").Checked);
             Assert.Equal("proxy.empresa.local", Entorno.Campo<Control>(dialogo, "txtDireccionProxy").Text);
+            Assert.Equal("claveProxy", Entorno.Campo<Control>(dialogo, "txtClaveProxy").Text);
             Assert.Equal("Semanal", Entorno.Campo<ComboBox>(dialogo, "cmbFrecuencia").Text);
             Assert.True(Entorno.Campo<UltraCheckEditor>(dialogo, "chkMiercoles").Checked);
             Assert.False(Entorno.Campo<BindingList<Empresas>>(dialogo, "empresas").Single(e => e.empresa == "EMPRESA1").generaBackup);
@@ -110,6 +113,8 @@ namespace MiriZo.Instalador.Tests
         {
             ConfiguracionAvanzada dialogo = Abrir();
             Asignar(dialogo, "chkProgramar", true);
+            Assert.Contains("Debe seleccionar la frecuencia", Aceptar(dialogo));
+            Assert.False(File.Exists(Path.Combine(registro, "llamadas.txt")));
             Asignar(dialogo, "cmbFrecuencia", "Diaria");
             Asignar(dialogo, "txtRepetir", "1");
             Asignar(dialogo, "timeHoraInicio", "2026-12-18 06:05");

@@ -83,7 +83,7 @@ namespace MiriZo.Instalador.Tests
             string publicado = Path.Combine(Entorno.Raiz, "stubs", "ftp", "FTPGarbetraRobot", "InstaladoresGarbetra", "Ofimatica.exe");
 
             Assert.True((bool)Entorno.Invocar(instalador, "DescargarEjecutable", destino, "Ofimatica.exe"));
-            Assert.True((bool)Entorno.Invocar(instalador, "DescargarEjecutable", destino, "NoPublicado.exe"));
+            Assert.False((bool)Entorno.Invocar(instalador, "DescargarEjecutable", destino, "NoPublicado.exe"));
             Assert.Equal(new[] { "Ofimatica.exe" }, Directory.GetFiles(destino).Select(Path.GetFileName));
             Assert.Equal(File.ReadAllBytes(publicado), File.ReadAllBytes(Path.Combine(destino, "Ofimatica.exe")));
         }
@@ -149,6 +149,10 @@ namespace MiriZo.Instalador.Tests
             Entorno.Campo<Control>(instalador, "txtRuta").Text = instalacion;
             Entorno.Invocar(instalador, "crearXML");
             Assert.Equal(instalacion, XDocument.Load(xml).Root.Element("Ruta").Value);
+            Assert.NotEqual("Mirizo.123", XDocument.Load(xml).Root.Element("PassSA").Value);
+            Instalador cargada = Entorno.AbrirVentana(() => new Instalador(false));
+            Assert.Equal("Mirizo.123", Entorno.Campo<Control>(cargada, "txtPassSA").Text);
+            Entorno.EnVentana(cargada, () => cargada.Close());
             Assert.DoesNotContain("TrustServerCertificate=True", Cadena());
 
             XDocument documento = XDocument.Load(xml);
@@ -173,7 +177,7 @@ namespace MiriZo.Instalador.Tests
 
             string[] llamadas = File.ReadAllLines(Path.Combine(registro, "llamadas.txt"));
             Assert.Equal("/delete /tn Copias /f", llamadas[0]);
-            Assert.StartsWith("/Create /f /RU SYSTEM /RL HIGHEST /tn Copias /tr", llamadas[1]);
+            Assert.StartsWith("/Create /f /RU SYSTEM /RL HIGHEST /tn Copias /tr \"" + Path.Combine(instalacion, "AtlasCS\\Tecnico\\TareasProgramadas\\Garbetra.Copias.exe") + "\" ", llamadas[1]);
             Assert.EndsWith(instalacion + "  /sc WEEKLY /mo 2 /d MON /st 22:30", llamadas[1]);
             Assert.Equal(new[] { "Copias" }, File.ReadAllLines(Path.Combine(registro, "tareas.txt")));
         }

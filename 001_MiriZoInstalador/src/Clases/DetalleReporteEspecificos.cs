@@ -167,8 +167,8 @@ namespace MiriZo.Instalador.Clases
                                 detalleReporteEspecificos.RecargaDatos = (bool)dtRow["RecargaDatos"];
                                 detalleReporteEspecificos.TipOrigenDato = (decimal)dtRow["TipOrigenDato"];
                                 detalleReporteEspecificos.ColumnaColor = (string)dtRow["ColumnaColor"];
-                                detalleReporteEspecificos.Imagen = (byte[])dtRow["Imagen"];
-                                detalleReporteEspecificos.NomImagen = (string)dtRow["NomImagen"];
+                                detalleReporteEspecificos.Imagen = dtRow["Imagen"] as byte[];
+                                detalleReporteEspecificos.NomImagen = dtRow["NomImagen"] as string;
                                 detalleReporteEspecificos.OpcionTablet = (bool)dtRow["OpcionTablet"];
                                 detalleReporteEspecificos.OrdenTablet = (Int32)dtRow["OrdenTablet"];
                                 detalleReporteEspecificos.TituloCorto = (string)dtRow["TituloCorto"];

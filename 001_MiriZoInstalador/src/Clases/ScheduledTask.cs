@@ -54,6 +54,7 @@ namespace MiriZo.Instalador.Clases
                         processDelete.StartInfo = startInfoDelete;
                         processDelete.Start();
                         processDelete.WaitForExit();
+                        processDelete.Close();
 
                         //Acá los datos que se ponen en la creacion de la tarea
                         string repeat = " /mo " + (!string.IsNullOrEmpty(xmlElem.GetElementsByTagName("Repeat")[0].InnerText) ? xmlElem.GetElementsByTagName("Repeat")[0].InnerText : "1");
@@ -114,12 +115,13 @@ namespace MiriZo.Instalador.Clases
                         Process processUpdate = new Process();
                         ProcessStartInfo startUpdateInfo = new ProcessStartInfo("SchTasks.exe");
                         startUpdateInfo.UseShellExecute = false;
-                        startUpdateInfo.Arguments = "/Create /f /RU \"SYSTEM\" /RL HIGHEST /tn " + taskName + " /tr \"" +
-                             exePath + args + " \" /sc " + frequency + repeat + dates + startDate + startTime;
+                        startUpdateInfo.Arguments = "/Create /f /RU \"SYSTEM\" /RL HIGHEST /tn " + taskName + " /tr \"\\\"" +
+                             exePath + "\\\"" + args + " \" /sc " + frequency + repeat + dates + startDate + startTime;
 
                         processUpdate.StartInfo = startUpdateInfo;
                         processUpdate.Start();
                         processUpdate.WaitForExit();                        
+                        processUpdate.Close();
                     }
 
             }
