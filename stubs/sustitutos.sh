@@ -16,7 +16,7 @@ dotnet build MiriZo.slnx -nologo -v q || exit 1
 # MiriZo busca sus archivos en su carpeta escrita en mayúsculas (ToUpper); Mono 6.8 distingue mayúsculas,
 # así que el instalador se ejecuta desde una carpeta cuyo nombre ya está en mayúsculas.
 mkdir -p /MIRIZO
-cp -r 001_MiriZoInstalador/bin/Debug/net48/. /MIRIZO/
+cp -r MiriZo.Instalador/bin/Debug/net48/. /MIRIZO/
 # Informe PDF de DX escribe en el escritorio, que en Windows siempre existe; la carpeta se toma de Mono
 # (respeta XDG_DESKTOP_DIR) y se crea si falta.
 mkdir -p "$(csharp -e 'print(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop));')"

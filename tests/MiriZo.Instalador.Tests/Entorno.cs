@@ -38,7 +38,7 @@ namespace MiriZo.Instalador.Tests
             Directory.CreateDirectory(CarpetaAplicacion);
             string origen = AppDomain.CurrentDomain.BaseDirectory;
             File.Copy(Path.Combine(origen, "MiriZo.Instalador.exe"), Path.Combine(CarpetaAplicacion, "MiriZo.Instalador.exe"), true);
-            File.Copy(Path.Combine(Raiz, "001_MiriZoInstalador", "app.config"), Path.Combine(CarpetaAplicacion, "MiriZo.Instalador.exe.config"), true);
+            File.Copy(Path.Combine(Raiz, "MiriZo.Instalador", "app.config"), Path.Combine(CarpetaAplicacion, "MiriZo.Instalador.exe.config"), true);
 
             AssemblyBuilder entrada = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Entrada"), AssemblyBuilderAccess.Save, CarpetaAplicacion);
             TypeBuilder tipo = entrada.DefineDynamicModule("Entrada", "Entrada.exe").DefineType("Entrada");
