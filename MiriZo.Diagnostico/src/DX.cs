@@ -60,7 +60,7 @@ namespace MiriZo.Diagnostico
             // The tree is expanded once here. The BeforeCollapse handler attached next cancels
             // every collapse, so all result rows stay visible for the life of the form.
             this.arbolRequisitos.ExpandAll();
-            this.arbolRequisitos.BeforeCollapse += new BeforeNodeChangedEventHandler(this.CheckForCheckedChildrenHandler);
+            this.arbolRequisitos.BeforeCollapse += new BeforeNodeChangedEventHandler(this.arbolRequisitos_BeforeCollapse);
 
             //= Si hay parámetros lanzar el diagnóstico inmediatamente.
             if (!String.IsNullOrWhiteSpace(tipoInstalacion) && !String.IsNullOrWhiteSpace(numeroUsuarios)) {
@@ -80,7 +80,7 @@ namespace MiriZo.Diagnostico
         /// Every collapse is cancelled without looking at the node, so the user can never fold any
         /// branch of the results.
         /// </summary>
-        private void CheckForCheckedChildrenHandler(object sender, CancelableNodeEventArgs e) {
+        private void arbolRequisitos_BeforeCollapse(object sender, CancelableNodeEventArgs e) {
             e.Cancel = true;
         }
 
@@ -566,12 +566,12 @@ namespace MiriZo.Diagnostico
                             if (!(result.Properties.Count > 0)) {
                                 this.arbolRequisitos.Nodes["Instalados"].Nodes["Firewall"].Text = "Firewall No disponible";
                             } else {
-                                Object absoluteState = result.Properties["displayName"].Value;
+                                Object nombreProducto = result.Properties["displayName"].Value;
 
-                                if (absoluteState != null) {
+                                if (nombreProducto != null) {
                                     // Each product name is appended followed by a space, giving "A
                                     // B " for two products.
-                                    firewalls = firewalls + absoluteState.ToString() + " ";
+                                    firewalls = firewalls + nombreProducto.ToString() + " ";
                                 }
                             }
                         }
@@ -657,9 +657,9 @@ namespace MiriZo.Diagnostico
                     if (!(managementObject.Properties.Count > 0)) {
                         this.arbolRequisitos.Nodes["Software"].Nodes["Sistema"].Text = "Sistema Operativo No disponible";
                     } else {
-                        var computerName = managementObject.Properties["Caption"].Value;
+                        var nombreOS = managementObject.Properties["Caption"].Value;
 
-                        if (computerName != null) {
+                        if (nombreOS != null) {
                             // If Version or OSArchitecture is null, ToString throws and the catch
                             // below reports the message with a stop icon.
                             String versionOS = managementObject.Properties["Version"].Value.ToString();
@@ -672,8 +672,8 @@ namespace MiriZo.Diagnostico
                             var versionOSFinal = Convert.ToDouble(versionBaseOS[0] + "." + versionBaseOS[1], CultureInfo.InvariantCulture);
 
                             //= Validamos que el sistema operativo cumpla las especificaciones
-                            if ((versionOSFinal >= 6.0) && ((sistemaOperativoServer && (computerName.ToString().ToLower().Contains("server"))) || (!sistemaOperativoServer))) {
-                                this.arbolRequisitos.Nodes["Software"].Nodes["Sistema"].Text = "Sistema Operativo : " + computerName.ToString() + " " + arquitecturaOS;
+                            if ((versionOSFinal >= 6.0) && ((sistemaOperativoServer && (nombreOS.ToString().ToLower().Contains("server"))) || (!sistemaOperativoServer))) {
+                                this.arbolRequisitos.Nodes["Software"].Nodes["Sistema"].Text = "Sistema Operativo : " + nombreOS.ToString() + " " + arquitecturaOS;
                                 this.arbolRequisitos.Nodes["Software"].Nodes["Sistema"].LeftImages.Add(Properties.Resources.okGreen);
                             } else {
                                 // The failure text always notes that the system is unsupported. It
@@ -681,7 +681,7 @@ namespace MiriZo.Diagnostico
                                 // applied.
                                 String especificacionesSO = ". Sistema No Soportado";
                                 if (sistemaOperativoServer) { especificacionesSO += ". El sistema operativo debe ser Windows Server."; }
-                                this.arbolRequisitos.Nodes["Software"].Nodes["Sistema"].Text = "Sistema Operativo : " + computerName.ToString() + " " + arquitecturaOS + especificacionesSO;
+                                this.arbolRequisitos.Nodes["Software"].Nodes["Sistema"].Text = "Sistema Operativo : " + nombreOS.ToString() + " " + arquitecturaOS + especificacionesSO;
                                 this.arbolRequisitos.Nodes["Software"].Nodes["Sistema"].LeftImages.Add(Properties.Resources.stop);
                             }
 
@@ -724,10 +724,10 @@ namespace MiriZo.Diagnostico
                                 this.arbolRequisitos.Nodes["Instalados"].Nodes["Antivirus"].Text = "Antivirus No disponible";
                             } else {
 
-                                Object absoluteState = result.Properties["displayName"].Value;
+                                Object nombreProducto = result.Properties["displayName"].Value;
 
-                                if (absoluteState != null) {
-                                    antivirus = antivirus + absoluteState.ToString() + " ";
+                                if (nombreProducto != null) {
+                                    antivirus = antivirus + nombreProducto.ToString() + " ";
                                 }
                             }
                         }
