@@ -1020,11 +1020,11 @@ namespace MiriZo.Diagnostico
             //= Verificar Disco Duro	  
             var searcher = new ManagementObjectSearcher("select * from Win32_LogicalDisk");
             try {
-                // disksOk counts qualifying disks; crititcalDisk records that at least one local
+                // disksOk counts qualifying disks; criticalDisk records that at least one local
                 // disk fell short.
                 int disksOk = 0;
                 String discos = "";
-                bool crititcalDisk = false;
+                bool criticalDisk = false;
 
                 foreach (var entry in searcher.Get()) {
                     if (entry.Properties.Count > 0) {
@@ -1048,7 +1048,7 @@ namespace MiriZo.Diagnostico
                                     if (diskSize >= DiscoMinimo) {
                                         disksOk++;
                                     } else {
-                                        crititcalDisk = true;
+                                        criticalDisk = true;
                                     }
 
                                     // Builds a list like " C:466Gb D:931Gb" covering every local
@@ -1066,7 +1066,7 @@ namespace MiriZo.Diagnostico
                     // All disks passing gives okGreen, some passing gives a warning, and none
                     // passing gives a stop. Each outcome lists every disk.
                     if (disksOk > 0) {
-                        if (crititcalDisk) {
+                        if (criticalDisk) {
                             this.arbolRequisitos.Nodes["Hardware"].Nodes["Disco"].Text = "Disco Duro disponible: " + discos + ", Disco Duro mínimo requerido: " + DiscoMinimo + "Gb";
                             this.arbolRequisitos.Nodes["Hardware"].Nodes["Disco"].LeftImages.Add(Properties.Resources.warning);
                         } else {
