@@ -1096,8 +1096,7 @@ namespace MiriZo.Diagnostico
             // After this line the value is non-negative, so the Math.Sign factor below is 1 and
             // the result is never negative. Math.Abs throws OverflowException for long.MinValue.
             bytes = Math.Abs(bytes);
-            double num = Math.Round(bytes / Math.Pow(1024, 3), 1);
-            return (Math.Sign(bytes) * num);
+            return Math.Sign(bytes) * Math.Round(bytes / Math.Pow(1024, 3), 1);
         }
 
         /// <summary>
