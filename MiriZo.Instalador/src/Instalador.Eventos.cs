@@ -41,7 +41,7 @@ namespace MiriZo.Instalador
             string nombreConexion = "conectorEntities";
             string strCnn = "metadata=res://*/GarbetraConectorModel.csdl|res://*/GarbetraConectorModel.ssdl|res://*/GarbetraConectorModel.msl;" +
                             "provider=System.Data.SqlClient;provider connection string=\"";
-            strCnn += csName.ConnectionString.ToString().Trim();
+            strCnn += csName.ConnectionString.Trim();
             strCnn += ";multipleactiveresultsets=True;App=EntityFramework\"";
 
             System.Configuration.Configuration configGestion = ConfigurationManager.OpenMappedExeConfiguration(
@@ -70,7 +70,7 @@ namespace MiriZo.Instalador
             settingsGestion.Settings.Remove(element);
             settingsGestion.Settings.Remove(element1);
             element.Value.ValueXml.InnerText = nombreConexionGarbetra;
-            element1.Value.ValueXml.InnerText = csName.ConnectionString.ToString().Trim();
+            element1.Value.ValueXml.InnerText = csName.ConnectionString.Trim();
             settingsGestion.Settings.Add(element);
             settingsGestion.Settings.Add(element1);
 
@@ -109,7 +109,7 @@ namespace MiriZo.Instalador
                 string nombreConexion = "conectorEntities";
                 string strCnn = "metadata=res://*/GarbetraConectorModel.csdl|res://*/GarbetraConectorModel.ssdl|res://*/GarbetraConectorModel.msl;" +
                                 "provider=System.Data.SqlClient;provider connection string=\"";
-                strCnn += csName.ConnectionString.ToString().Trim();
+                strCnn += csName.ConnectionString.Trim();
                 strCnn += ";multipleactiveresultsets=True;App=EntityFramework\"";
 
                 System.Configuration.Configuration configGestion = ConfigurationManager.OpenExeConfiguration(rutaExe);
@@ -136,7 +136,7 @@ namespace MiriZo.Instalador
                 }
                 settingsGestion.Settings.Remove(element);
                 settingsGestion.Settings.Remove(element1);
-                element.Value.ValueXml.InnerText = csName.ConnectionString.ToString().Trim();
+                element.Value.ValueXml.InnerText = csName.ConnectionString.Trim();
                 element1.Value.ValueXml.InnerText = urlServicioWeb;
                 settingsGestion.Settings.Add(element);
                 settingsGestion.Settings.Add(element1);
@@ -175,7 +175,7 @@ namespace MiriZo.Instalador
                     }
                     settingsGestion.Settings.Remove(element);
                     settingsGestion.Settings.Remove(element1);
-                    element.Value.ValueXml.InnerText = csName.ConnectionString.ToString().Trim();
+                    element.Value.ValueXml.InnerText = csName.ConnectionString.Trim();
                     element1.Value.ValueXml.InnerText = Path.Combine(rutaExeFactrElecCol, @"FactElectonicaCOL");
                     settingsGestion.Settings.Add(element);
                     settingsGestion.Settings.Add(element1);
@@ -193,7 +193,7 @@ namespace MiriZo.Instalador
                     string nombreConexion = "MedioElectronicoEntities";
                     string strCnn = "metadata=res://*/GarbetraMedioElectronicoModel.csdl|res://*/GarbetraMedioElectronicoModel.ssdl|res://*/GarbetraMedioElectronicoModel.msl;" +
                                     "provider=System.Data.SqlClient;provider connection string=\"";
-                    strCnn += csName.ConnectionString.ToString().Trim();
+                    strCnn += csName.ConnectionString.Trim();
                     strCnn += ";multipleactiveresultsets=True;App=EntityFramework\"";
 
                     System.Configuration.Configuration configGestion = ConfigurationManager.OpenMappedExeConfiguration(
@@ -218,7 +218,7 @@ namespace MiriZo.Instalador
                         }
                     }
                     settingsGestion.Settings.Remove(element);
-                    element.Value.ValueXml.InnerText = csName.ConnectionString.ToString().Trim();
+                    element.Value.ValueXml.InnerText = csName.ConnectionString.Trim();
                     settingsGestion.Settings.Add(element);
 
                     configGestion.Save(ConfigurationSaveMode.Modified);
@@ -242,7 +242,7 @@ namespace MiriZo.Instalador
                         }
                     }
                     settingsGestion.Settings.Remove(element);
-                    element.Value.ValueXml.InnerText = csName.ConnectionString.ToString().Trim();
+                    element.Value.ValueXml.InnerText = csName.ConnectionString.Trim();
                     settingsGestion.Settings.Add(element);
 
                     configGestion.Save(ConfigurationSaveMode.Modified);
@@ -629,7 +629,7 @@ namespace MiriZo.Instalador
                     if (password == null) { csName.Password = ""; }
                     else { csName.Password = password; }
                 }
-                using (SqlConnection connection = new SqlConnection(csName.ConnectionString.ToString()))
+                using (SqlConnection connection = new SqlConnection(csName.ConnectionString))
                 {
                     connection.Open();
                 }

@@ -525,7 +525,7 @@ namespace MiriZo.Instalador
             SqlConnectionStringBuilder conexionControl = new SqlConnectionStringBuilder(this.armarCadenaConexion(this.nombreServidor));
 
             string connectionstring = "metadata=res://*/GarbetraEstructurasModel.csdl|res://*/GarbetraEstructurasModel.ssdl|res://*/GarbetraEstructurasModel.msl;provider=System.Data.SqlClient;provider connection string=\"";
-            connectionstring += conexionControl.ConnectionString.ToString().Trim();
+            connectionstring += conexionControl.ConnectionString.Trim();
             connectionstring += ";multipleactiveresultsets=True;App=EntityFramework\"";
             var appconfigpath = System.Configuration.ConfigurationManager.OpenExeConfiguration(rutaConfig);
             var connections = new System.Configuration.ConnectionStringSettings();
@@ -550,7 +550,7 @@ namespace MiriZo.Instalador
             {
 
                 string connectionSegu = "metadata=res://*/GarbetraMedioElectronicoModel.csdl|res://*/GarbetraMedioElectronicoModel.ssdl|res://*/GarbetraMedioElectronicoModel.msl;provider=System.Data.SqlClient;provider connection string=\"";
-                connectionSegu += conexionControl.ConnectionString.ToString().Trim();
+                connectionSegu += conexionControl.ConnectionString.Trim();
                 connectionSegu += ";multipleactiveresultsets=True;App=EntityFramework\"";
                 var appconfigpathSegu = System.Configuration.ConfigurationManager.OpenExeConfiguration(rutaConfigSeguridad);
                 var connectionsSegu = new System.Configuration.ConnectionStringSettings();
@@ -576,7 +576,7 @@ namespace MiriZo.Instalador
             {
 
                 string connectionMigrador = "metadata=res://*/GarbetraMigradorModel.csdl|res://*/GarbetraMigradorModel.ssdl|res://*/GarbetraMigradorModel.msl;provider=System.Data.SqlClient;provider connection string=\"";
-                connectionMigrador += conexionControl.ConnectionString.ToString().Trim();
+                connectionMigrador += conexionControl.ConnectionString.Trim();
                 connectionMigrador += ";multipleactiveresultsets=True;App=EntityFramework\"";
                 var appconfigpathMigrador = System.Configuration.ConfigurationManager.OpenExeConfiguration(rutaMigrador);
                 var connectionsMigrador = new System.Configuration.ConnectionStringSettings();
@@ -599,7 +599,7 @@ namespace MiriZo.Instalador
 
             string nombreConexionTeletransporte = "conectorEntities";
             string connectionTeletransporte = "metadata=res://*/GarbetraConectorModel.csdl|res://*/GarbetraConectorModel.ssdl|res://*/GarbetraConectorModel.msl;provider=System.Data.SqlClient;provider connection string=\"";
-            connectionTeletransporte += conexionControl.ConnectionString.ToString().Trim();
+            connectionTeletransporte += conexionControl.ConnectionString.Trim();
             connectionTeletransporte += ";multipleactiveresultsets=True;App=EntityFramework\"";
 
             var appconfigpathTeletransporte = System.Configuration.ConfigurationManager.OpenExeConfiguration(rutaConfigAdministradorTeletransporte);
@@ -661,7 +661,7 @@ namespace MiriZo.Instalador
 
             //Cambiar los valores leídos.
             selement.Value.ValueXml.InnerText = nombreControlGarbetra;
-            selement2.Value.ValueXml.InnerText = conexionControl.ConnectionString.ToString().Trim();
+            selement2.Value.ValueXml.InnerText = conexionControl.ConnectionString.Trim();
 
             //Adicionar el setting.
             section.Settings.Add(selement);
@@ -711,7 +711,7 @@ namespace MiriZo.Instalador
 
             //remover el setting ConectionString, para poderlo modificar.
             section.Settings.Remove(selement);
-            selement.Value.ValueXml.InnerText = conexionControl.ConnectionString.ToString().Trim();
+            selement.Value.ValueXml.InnerText = conexionControl.ConnectionString.Trim();
 
             //Adicionar el setting.
             section.Settings.Add(selement);
@@ -731,7 +731,7 @@ namespace MiriZo.Instalador
             string nombreConexionTeletransporte = "conectorEntities";
 
             string connectionTeletransporte = "metadata=res://*/GarbetraConectorModel.csdl|res://*/GarbetraConectorModel.ssdl|res://*/GarbetraConectorModel.msl;provider=System.Data.SqlClient;provider connection string=\"";
-            connectionTeletransporte += conexionControl.ConnectionString.ToString().Trim();
+            connectionTeletransporte += conexionControl.ConnectionString.Trim();
             connectionTeletransporte += ";App=EntityFramework\"";
 
             string rutaDatosControlGarbetra = Path.Combine(this.rutaDatos, "Datos-Reales");
@@ -792,7 +792,7 @@ namespace MiriZo.Instalador
 
             //Cambiar los valores leídos.
             selement.Value.ValueXml.InnerText = nombreControlGarbetra;
-            selement2.Value.ValueXml.InnerText = conexionControl.ConnectionString.ToString().Trim();
+            selement2.Value.ValueXml.InnerText = conexionControl.ConnectionString.Trim();
             selement3.Value.ValueXml.InnerText = this.URLServicio;
             selement4.Value.ValueXml.InnerText = rutaDatosControlGarbetra;
 

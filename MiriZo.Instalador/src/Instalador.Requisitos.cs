@@ -1055,8 +1055,7 @@ namespace MiriZo.Instalador
                 return 0;
 
             bytes = Math.Abs(bytes);
-            double num = Math.Round(bytes / Math.Pow(1024, 3), 1);
-            return (Math.Sign(bytes) * num);
+            return Math.Sign(bytes) * Math.Round(bytes / Math.Pow(1024, 3), 1);
         }
 
         private void LimpiarArbolRequisitos()

@@ -42,7 +42,6 @@ namespace MiriZo.Instalador
             string versionActual = "";
             string versionPublicada = "";
             bool errorProceso = false;
-            bool actualizaLocal=true;
             int tamañoPaquetes = Properties.Settings.Default.tamanoZip;
             
             try
@@ -367,7 +366,7 @@ namespace MiriZo.Instalador
                                         //Generar Backup de Archivos
                                         setProgress("Backup de Archivos", false, false);
                                         crearLogSucesos("Generando Backup de los archivos a actualizar.", logRutaArchivo, logNombreArchivo);
-                                        GenerarBackupArchivos(firmasActualizarBackup, rutaInstalacionOfimatica.ToString());
+                                        GenerarBackupArchivos(firmasActualizarBackup, rutaInstalacionOfimatica);
                                         arbolActualiza.Nodes["BakupArchivos"].LeftImages.Add(Properties.Resources.okGreen);
 
                                         //Actualizar archivos

@@ -97,7 +97,7 @@ namespace MiriZo.Instalador
             {
                 datosConexion = GenerarConectionString(datosConexion);
 
-                using (SqlConnection sqlCon = new SqlConnection(datosConexion.ConectionString.ConnectionString.ToString()))
+                using (SqlConnection sqlCon = new SqlConnection(datosConexion.ConectionString.ConnectionString))
                 {
                     sqlCon.Open();
                 }

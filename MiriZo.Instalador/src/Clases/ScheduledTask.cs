@@ -37,7 +37,7 @@ namespace MiriZo.Instalador.Clases
                 {
                     string name = xmlElem.GetElementsByTagName("Name")[0].InnerText;
                     string exePath = !string.IsNullOrEmpty(xmlElem.GetElementsByTagName("ExePath")[0].InnerText) ? Path.Combine(rutaInstalacion, xmlElem.GetElementsByTagName("ExePath")[0].InnerText) : string.Empty;
-                    string frequency = xmlElem.GetElementsByTagName("Frequency")[0].InnerText.ToString().ToUpper();
+                    string frequency = xmlElem.GetElementsByTagName("Frequency")[0].InnerText.ToUpper();
                     //Si no existe alguno de los parámetros de repetición, de frecuencia o de la ruta del ejecutable... pues no haga nada
                     if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(exePath) || string.IsNullOrEmpty(frequency))
                         continue;
@@ -76,11 +76,11 @@ namespace MiriZo.Instalador.Clases
                         Random rdm = new Random();
 
                         string startHour = !string.IsNullOrEmpty(xmlElem.GetElementsByTagName("Hour")[0].InnerText) ?
-                            xmlElem.GetElementsByTagName("Hour")[0].InnerText == "0" ? rdm.Next(6, 18).ToString().PadLeft(2, '0') : xmlElem.GetElementsByTagName("Hour")[0].InnerText.ToString().PadLeft(2, '0')
+                            xmlElem.GetElementsByTagName("Hour")[0].InnerText == "0" ? rdm.Next(6, 18).ToString().PadLeft(2, '0') : xmlElem.GetElementsByTagName("Hour")[0].InnerText.PadLeft(2, '0')
                             : string.Empty;
 
                         string startMinute = !string.IsNullOrEmpty(xmlElem.GetElementsByTagName("Minute")[0].InnerText) ?
-                            xmlElem.GetElementsByTagName("Minute")[0].InnerText == "0" ? rdm.Next(0, 60).ToString().PadLeft(2, '0') : xmlElem.GetElementsByTagName("Minute")[0].InnerText.ToString().PadLeft(2, '0')
+                            xmlElem.GetElementsByTagName("Minute")[0].InnerText == "0" ? rdm.Next(0, 60).ToString().PadLeft(2, '0') : xmlElem.GetElementsByTagName("Minute")[0].InnerText.PadLeft(2, '0')
                             : string.Empty;
 
                         string startTime = (!string.IsNullOrEmpty(startHour) || !string.IsNullOrEmpty(startMinute)) ? " /st " + startHour + ":" + startMinute : string.Empty;
