@@ -286,10 +286,10 @@ namespace MiriZo.Instalador
             string rutaArchivo = Path.Combine(directorioZip, nombreArchivoZip);
             Xceed.Zip.Licenser.LicenseKey = "<XCEED_ZIP_LICENSE_KEY>";
             DiskFile file = new DiskFile(rutaArchivo);
-            ZipArchive ZI = new ZipArchive(file);
+            ZipArchive zip = new ZipArchive(file);
             DiskFolder directorioGarbetra = new DiskFolder(rutaGarbetra);
 
-            foreach (AbstractFile entrada in ZI.GetFiles(true))
+            foreach (AbstractFile entrada in zip.GetFiles(true))
             {
                 if (!RutaDentroDe(rutaGarbetra, entrada.FullName))
                 {
@@ -297,7 +297,7 @@ namespace MiriZo.Instalador
                 }
             }
             
-            ZI.CopyFilesTo(directorioGarbetra, true, true);
+            zip.CopyFilesTo(directorioGarbetra, true, true);
                 
         }
 

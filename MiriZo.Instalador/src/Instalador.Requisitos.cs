@@ -459,9 +459,9 @@ namespace MiriZo.Instalador
                         var caption = mo.Properties["Caption"].Value;
                         if (caption != null)
                         {
-                            string caption2 = mo.Properties["Version"].Value.ToString();
+                            string versionOS = mo.Properties["Version"].Value.ToString();
                             string osArchitecture = mo.Properties["OSArchitecture"].Value.ToString();
-                            string[] osVersion = caption2.Split('.');
+                            string[] osVersion = versionOS.Split('.');
 
                             double osActual = System.Convert.ToDouble(osVersion[0] + "." + osVersion[1], System.Globalization.CultureInfo.InvariantCulture);
 

@@ -462,9 +462,9 @@ namespace MiriZo.Instalador
                                         if (System.IO.File.Exists(rutaEjecucion))
                                         {
                                             Process procesoInstalador = new Process();
-                                            ProcessStartInfo descargaInstalador = new ProcessStartInfo(rutaEjecucion);
-                                            descargaInstalador.Arguments = "2";
-                                            procesoInstalador.StartInfo = descargaInstalador;
+                                            ProcessStartInfo inicioInstalador = new ProcessStartInfo(rutaEjecucion);
+                                            inicioInstalador.Arguments = "2";
+                                            procesoInstalador.StartInfo = inicioInstalador;
                                             procesoInstalador.Start();
                                             procesoInstalador.WaitForExit(); 
                                         }
@@ -478,9 +478,9 @@ namespace MiriZo.Instalador
                                         string rutaLog = Path.Combine(rutaInstalacionOfimatica, @"AtlasCS\Usuarios\SuperUsr");
 
                                         Process procesoAE = new Process();
-                                        ProcessStartInfo descargaAE = new ProcessStartInfo(rutaEjecutable);
-                                        descargaAE.Arguments = "\"" + cadenaConexion + "\" C:\\ C:\\ \"" + rutaLog + "\" TRUE";
-                                        procesoAE.StartInfo = descargaAE;
+                                        ProcessStartInfo inicioAE = new ProcessStartInfo(rutaEjecutable);
+                                        inicioAE.Arguments = "\"" + cadenaConexion + "\" C:\\ C:\\ \"" + rutaLog + "\" TRUE";
+                                        procesoAE.StartInfo = inicioAE;
                                         procesoAE.Start();
                                         arbolActualiza.Nodes["Analisis"].LeftImages.Add(Properties.Resources.okGreen);
 
@@ -539,9 +539,9 @@ namespace MiriZo.Instalador
 
                                                 setProgress("Ejecutando GarbetraIntegrador", false, false);
                                                 Process procesoInstalador = new Process();
-                                                ProcessStartInfo descargaInstalador = new ProcessStartInfo(rutaEjecucionInstalador);
-                                                descargaInstalador.Arguments = integradorDescompirmirLink + " " + nombreServidor + " " + ctrlGarbetra + " " + usuarioAplicacionGarbetra + " " + passAplicacionGarbetra + " " + usarioSa + " " + passUsuarioSa + " " + rutaInstalacionIntegrador;
-                                                procesoInstalador.StartInfo = descargaInstalador;
+                                                ProcessStartInfo inicioInstalador = new ProcessStartInfo(rutaEjecucionInstalador);
+                                                inicioInstalador.Arguments = integradorDescompirmirLink + " " + nombreServidor + " " + ctrlGarbetra + " " + usuarioAplicacionGarbetra + " " + passAplicacionGarbetra + " " + usarioSa + " " + passUsuarioSa + " " + rutaInstalacionIntegrador;
+                                                procesoInstalador.StartInfo = inicioInstalador;
                                                 procesoInstalador.Start();
                                                 procesoInstalador.WaitForExit();
 
@@ -603,7 +603,7 @@ namespace MiriZo.Instalador
                             crearLogSucesos("Inicia Instalación SQL.", logRutaArchivo, logNombreArchivo);
                             
                             Process procesoInstalador = new Process();
-                            ProcessStartInfo descargaInstalador = new ProcessStartInfo(rutaArchivo);
+                            ProcessStartInfo inicioInstalador = new ProcessStartInfo(rutaArchivo);
 
                             string newNombreServidor = nombreServidor;
                             if (newNombreServidor.Contains("\\"))
@@ -615,9 +615,9 @@ namespace MiriZo.Instalador
                             {
                                 nombreServidor = ".\\" + nombreServidor;
                             }
-                            descargaInstalador.Arguments = @"INSTALARSQL=TRUE SQLINSTANCENAME=" + newNombreServidor + " SQLPASSWORD=" + txtPassSA.Text.Trim();
+                            inicioInstalador.Arguments = @"INSTALARSQL=TRUE SQLINSTANCENAME=" + newNombreServidor + " SQLPASSWORD=" + txtPassSA.Text.Trim();
 
-                            procesoInstalador.StartInfo = descargaInstalador;
+                            procesoInstalador.StartInfo = inicioInstalador;
                             procesoInstalador.Start();
                             procesoInstalador.WaitForExit();
 
@@ -681,9 +681,9 @@ namespace MiriZo.Instalador
                                     crearLogSucesos("Inicia Instalación Ofimatica " + tipoInstalacion, logRutaArchivo, logNombreArchivo);
 
                                     Process procesoInstalador = new Process();
-                                    ProcessStartInfo descargaInstalador = new ProcessStartInfo(rutaArchivo);
-                                    descargaInstalador.Arguments = "TARGETDIR=\"" + rutaInstalacionOfimatica + "\"";
-                                    procesoInstalador.StartInfo = descargaInstalador;
+                                    ProcessStartInfo inicioInstalador = new ProcessStartInfo(rutaArchivo);
+                                    inicioInstalador.Arguments = "TARGETDIR=\"" + rutaInstalacionOfimatica + "\"";
+                                    procesoInstalador.StartInfo = inicioInstalador;
                                     procesoInstalador.Start();
                                     procesoInstalador.WaitForExit();
                                     arbolInstalacion.Nodes["InstalarGarbetra"].LeftImages.Add(Properties.Resources.okGreen);
@@ -722,9 +722,9 @@ namespace MiriZo.Instalador
                                                 crearLogSucesos("Inicia Instalación ReportTools " + tipoInstalacion, logRutaArchivo, logNombreArchivo);
 
                                                 Process procesoInstalador2 = new Process();
-                                                ProcessStartInfo descargaInstalador2 = new ProcessStartInfo(rutaArchivo2);
-                                                descargaInstalador2.Arguments = "TARGETDIR=\"" + rutaPrograma2 + "\"";
-                                                procesoInstalador2.StartInfo = descargaInstalador2;
+                                                ProcessStartInfo inicioInstalador2 = new ProcessStartInfo(rutaArchivo2);
+                                                inicioInstalador2.Arguments = "TARGETDIR=\"" + rutaPrograma2 + "\"";
+                                                procesoInstalador2.StartInfo = inicioInstalador2;
                                                 procesoInstalador2.Start();
                                                 procesoInstalador2.WaitForExit();
                                             }
@@ -753,9 +753,9 @@ namespace MiriZo.Instalador
                                         crearLogSucesos("Inicia Instalación Empresas Modelo.", logRutaArchivo, logNombreArchivo);
 
                                         Process procesoInstalador3 = new Process();
-                                        ProcessStartInfo descargaInstalador3 = new ProcessStartInfo(rutaArchivo3);
-                                        descargaInstalador3.Arguments = "TARGETDIR=\"" + rutaInstalacionOfimatica + "\"";
-                                        procesoInstalador3.StartInfo = descargaInstalador3;
+                                        ProcessStartInfo inicioInstalador3 = new ProcessStartInfo(rutaArchivo3);
+                                        inicioInstalador3.Arguments = "TARGETDIR=\"" + rutaInstalacionOfimatica + "\"";
+                                        procesoInstalador3.StartInfo = inicioInstalador3;
                                         procesoInstalador3.Start();
                                         procesoInstalador3.WaitForExit();
                                         arbolInstalacion.Nodes["InstalarEmpresas"].LeftImages.Add(Properties.Resources.okGreen);
@@ -856,9 +856,9 @@ namespace MiriZo.Instalador
                                         crearLogSucesos("Inicia Instalación Teletransporte.", logRutaArchivo, logNombreArchivo);
 
                                         Process procesoInstalador4 = new Process();
-                                        ProcessStartInfo descargaInstalador4 = new ProcessStartInfo(rutaArchivo);
-                                        descargaInstalador4.Arguments = "TARGETDIR=\"" + rutaPrograma + "\"";
-                                        procesoInstalador4.StartInfo = descargaInstalador4;
+                                        ProcessStartInfo inicioInstalador4 = new ProcessStartInfo(rutaArchivo);
+                                        inicioInstalador4.Arguments = "TARGETDIR=\"" + rutaPrograma + "\"";
+                                        procesoInstalador4.StartInfo = inicioInstalador4;
                                         procesoInstalador4.Start();
                                         procesoInstalador4.WaitForExit();
 
