@@ -13,7 +13,6 @@ namespace MiriZo.Instalador
             string nombreLibreria = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + @"\mirizovfp.exe";
 
             SqlConnectionStringBuilder csBuilder = new SqlConnectionStringBuilder(conectionStringControlGarbetra);
-            string cadenaConexionOriginal = csBuilder.ToString();
 
             string nombreBD = csBuilder.InitialCatalog + " ";
             string servidor = csBuilder.DataSource + " ";

@@ -48,7 +48,6 @@ namespace MiriZo.Instalador
                         else
                         {
                             // Cargando el estilo Nautilus
-                            string path = Application.StartupPath.Trim() + "\\nautilus.isl";
                             Stream stream = new MemoryStream(Resources.Nautilus);
                             StyleManager.Load(stream);
                             Application.EnableVisualStyles();
@@ -106,7 +105,7 @@ namespace MiriZo.Instalador
 
                     Process process = new Process();
                     ProcessStartInfo startInfo = new ProcessStartInfo(archivoMiriZo);
-                    startInfo.Arguments = "EJECUTAAUTOMATICO=" + parametroEjecucion + "";
+                    startInfo.Arguments = "EJECUTAAUTOMATICO=" + parametroEjecucion;
                     process.StartInfo = startInfo;
                     process.Start();
                     return true;
