@@ -159,8 +159,8 @@ namespace MiriZo.Instalador
                     {
                         strSql.CommandType = CommandType.StoredProcedure;
                         strSql.CommandTimeout = 600;
-                        string rutaTablas = Path.Combine(rutaTecnico, "PROGRAMACIONSCRIPTOFIMA.XML");
-                        strSql.Parameters.Add(new SqlParameter("@pRutaXMLProgramacionScriptGarbetra", SqlDbType.VarChar) { Value = rutaTablas });
+                        string rutaXML = Path.Combine(rutaTecnico, "PROGRAMACIONSCRIPTOFIMA.XML");
+                        strSql.Parameters.Add(new SqlParameter("@pRutaXMLProgramacionScriptGarbetra", SqlDbType.VarChar) { Value = rutaXML });
                         using (SqlDataReader reader = strSql.ExecuteReader())
                         {
                             DataTable dt = new DataTable();
@@ -200,7 +200,7 @@ namespace MiriZo.Instalador
             return null;
         }
 
-        public void InsertarProgramacionScriptGarbetraEspecificos(ProgramacionScriptGarbetraEspecificos LstProgramacionScriptGarbetraEspecificos, string nombreServidor)
+        public void InsertarProgramacionScriptGarbetraEspecificos(ProgramacionScriptGarbetraEspecificos programacionScriptGarbetraEspecificos, string nombreServidor)
         {
             Instalador objInstalador = new Instalador(false);
             string stringConexion = objInstalador.armarCadenaConexion(nombreServidor);
@@ -213,26 +213,26 @@ namespace MiriZo.Instalador
                 {
                     strSql.CommandType = CommandType.StoredProcedure;
                     strSql.CommandTimeout = 600;
-                    strSql.Parameters.Add(new SqlParameter("@pidProgramacionScript", SqlDbType.UniqueIdentifier) { Value = LstProgramacionScriptGarbetraEspecificos.IdProgramacionScript });
-                    strSql.Parameters.Add(new SqlParameter("@pNombreProgScript", SqlDbType.VarChar, 100) { Value = LstProgramacionScriptGarbetraEspecificos.NombreProgScript });
-                    strSql.Parameters.Add(new SqlParameter("@pTipo", SqlDbType.Int) { Value = LstProgramacionScriptGarbetraEspecificos.Tipo });
-                    strSql.Parameters.Add(new SqlParameter("@pScriptSQL", SqlDbType.VarChar) { Value = LstProgramacionScriptGarbetraEspecificos.ScriptSQL });
-                    strSql.Parameters.Add(new SqlParameter("@pComentario", SqlDbType.VarChar, 150) { Value = LstProgramacionScriptGarbetraEspecificos.Comentario });
-                    strSql.Parameters.Add(new SqlParameter("@pNomOrigen", SqlDbType.VarChar, 80) { Value = LstProgramacionScriptGarbetraEspecificos.NomOrigen });
-                    strSql.Parameters.Add(new SqlParameter("@pModulo", SqlDbType.VarChar, 30) { Value = LstProgramacionScriptGarbetraEspecificos.Modulo });
-                    strSql.Parameters.Add(new SqlParameter("@pEsControlGarbetra", SqlDbType.Bit) { Value = LstProgramacionScriptGarbetraEspecificos.EsControlGarbetra });
-                    strSql.Parameters.Add(new SqlParameter("@pOrdenEjecucion", SqlDbType.Decimal) { Value = LstProgramacionScriptGarbetraEspecificos.OrdenEjecucion });
-                    strSql.Parameters.Add(new SqlParameter("@pEsPropio", SqlDbType.Bit) { Value = LstProgramacionScriptGarbetraEspecificos.EsPropio });
-                    if (LstProgramacionScriptGarbetraEspecificos.idTabla != null)
+                    strSql.Parameters.Add(new SqlParameter("@pidProgramacionScript", SqlDbType.UniqueIdentifier) { Value = programacionScriptGarbetraEspecificos.IdProgramacionScript });
+                    strSql.Parameters.Add(new SqlParameter("@pNombreProgScript", SqlDbType.VarChar, 100) { Value = programacionScriptGarbetraEspecificos.NombreProgScript });
+                    strSql.Parameters.Add(new SqlParameter("@pTipo", SqlDbType.Int) { Value = programacionScriptGarbetraEspecificos.Tipo });
+                    strSql.Parameters.Add(new SqlParameter("@pScriptSQL", SqlDbType.VarChar) { Value = programacionScriptGarbetraEspecificos.ScriptSQL });
+                    strSql.Parameters.Add(new SqlParameter("@pComentario", SqlDbType.VarChar, 150) { Value = programacionScriptGarbetraEspecificos.Comentario });
+                    strSql.Parameters.Add(new SqlParameter("@pNomOrigen", SqlDbType.VarChar, 80) { Value = programacionScriptGarbetraEspecificos.NomOrigen });
+                    strSql.Parameters.Add(new SqlParameter("@pModulo", SqlDbType.VarChar, 30) { Value = programacionScriptGarbetraEspecificos.Modulo });
+                    strSql.Parameters.Add(new SqlParameter("@pEsControlGarbetra", SqlDbType.Bit) { Value = programacionScriptGarbetraEspecificos.EsControlGarbetra });
+                    strSql.Parameters.Add(new SqlParameter("@pOrdenEjecucion", SqlDbType.Decimal) { Value = programacionScriptGarbetraEspecificos.OrdenEjecucion });
+                    strSql.Parameters.Add(new SqlParameter("@pEsPropio", SqlDbType.Bit) { Value = programacionScriptGarbetraEspecificos.EsPropio });
+                    if (programacionScriptGarbetraEspecificos.idTabla != null)
                     {
-                        strSql.Parameters.Add(new SqlParameter("@pidTabla", SqlDbType.UniqueIdentifier) { Value = LstProgramacionScriptGarbetraEspecificos.idTabla });
+                        strSql.Parameters.Add(new SqlParameter("@pidTabla", SqlDbType.UniqueIdentifier) { Value = programacionScriptGarbetraEspecificos.idTabla });
                     }
                     else
                     {
                         strSql.Parameters.Add(new SqlParameter("@pidTabla", SqlDbType.UniqueIdentifier) { Value = DBNull.Value });
                     }
-                    strSql.Parameters.Add(new SqlParameter("@pEliminar", SqlDbType.Bit) { Value = LstProgramacionScriptGarbetraEspecificos.Eliminar });
-                    strSql.Parameters.Add(new SqlParameter("@pFechaAct", SqlDbType.DateTime) { Value = LstProgramacionScriptGarbetraEspecificos.FechaAct });
+                    strSql.Parameters.Add(new SqlParameter("@pEliminar", SqlDbType.Bit) { Value = programacionScriptGarbetraEspecificos.Eliminar });
+                    strSql.Parameters.Add(new SqlParameter("@pFechaAct", SqlDbType.DateTime) { Value = programacionScriptGarbetraEspecificos.FechaAct });
                     strSql.ExecuteNonQuery();
                 }
                 Conexion.Close();

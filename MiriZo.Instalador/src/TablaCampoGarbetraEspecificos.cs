@@ -504,7 +504,7 @@ namespace MiriZo.Instalador
 
         public static List<TablaCampoGarbetraEspecificos> ConsultarlistadoCampoGarbetraEspecificos(string nombreServidor, string rutaTecnico)
         {
-            List<TablaCampoGarbetraEspecificos> lstTablaGarbetraEspecificos = new List<TablaCampoGarbetraEspecificos>();
+            List<TablaCampoGarbetraEspecificos> lstCampoGarbetraEspecificos = new List<TablaCampoGarbetraEspecificos>();
             if (!string.IsNullOrWhiteSpace(nombreServidor))
             {
                 Instalador objInstalador = new Instalador(false);
@@ -518,15 +518,15 @@ namespace MiriZo.Instalador
                     {
                         strSql.CommandType = CommandType.StoredProcedure;
                         strSql.CommandTimeout = 600;
-                        string rutaTablas = Path.Combine(rutaTecnico, "CampoGarbetra.xml");
-                        strSql.Parameters.Add(new SqlParameter("@pRutaXMLCampos", SqlDbType.VarChar) { Value = rutaTablas });
+                        string rutaCampos = Path.Combine(rutaTecnico, "CampoGarbetra.xml");
+                        strSql.Parameters.Add(new SqlParameter("@pRutaXMLCampos", SqlDbType.VarChar) { Value = rutaCampos });
                         using (SqlDataReader reader = strSql.ExecuteReader())
                         {
                             DataTable dt = new DataTable();
                             dt.Load(reader);
                             foreach (DataRow r in dt.Rows)
                             {
-                                TablaCampoGarbetraEspecificos tablaGarbetra = new TablaCampoGarbetraEspecificos
+                                TablaCampoGarbetraEspecificos campoGarbetra = new TablaCampoGarbetraEspecificos
                                 {
                                     IdCampo = (Guid)r["IdCampo"],
                                     IdTablaCampoGarbetra = (Guid)r["IdTabla"],
@@ -555,12 +555,12 @@ namespace MiriZo.Instalador
                                     FechaActCampoGarbetra = (DateTime)r["FechaAct"],
                                     TipoDatoFox = (string)r["TipoDatoFox"]
                                 };
-                                lstTablaGarbetraEspecificos.Add(tablaGarbetra);
+                                lstCampoGarbetraEspecificos.Add(campoGarbetra);
                             }
 
                             Conexion.Close();
 
-                            return lstTablaGarbetraEspecificos;
+                            return lstCampoGarbetraEspecificos;
                         }
 
                     }
