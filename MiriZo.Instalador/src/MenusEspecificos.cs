@@ -83,8 +83,8 @@ namespace MiriZo.Instalador
                 var instalador = new Instalador(false);
                 var cadenaConexion = instalador.armarCadenaConexion(nombreServidor);
 
-                var objSqlConnection = new SqlConnectionStringBuilder(cadenaConexion);
-                using (var conexionIntegracionGARBETRA = new SqlConnection(objSqlConnection.ConnectionString))
+                var sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexion);
+                using (var conexionIntegracionGARBETRA = new SqlConnection(sqlCnxBuilder.ConnectionString))
                 {
                     conexionIntegracionGARBETRA.Open();
                     using (var commandIntegracionGARBETRA = new SqlCommand("sp_MtMenuEspecificos", conexionIntegracionGARBETRA))
@@ -140,8 +140,8 @@ namespace MiriZo.Instalador
             var instalador = new Instalador(false);
             var cadenaConexion = instalador.armarCadenaConexion(nombreServidor);
 
-            SqlConnectionStringBuilder objSqlConnection = new SqlConnectionStringBuilder(cadenaConexion);
-            using (SqlConnection conexionIntegracionGARBETRA = new SqlConnection(objSqlConnection.ConnectionString))
+            SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexion);
+            using (SqlConnection conexionIntegracionGARBETRA = new SqlConnection(sqlCnxBuilder.ConnectionString))
             {
                 conexionIntegracionGARBETRA.Open();
                 using (SqlCommand commandIntegracionGARBETRA = new SqlCommand("sp_InsertMtMenuEspecificos", conexionIntegracionGARBETRA))

@@ -155,13 +155,13 @@ namespace MiriZo.Instalador
                 using (SqlConnection Conexion = new SqlConnection(stringBuilder.ConnectionString))
                 {
                     Conexion.Open();
-                    using (var strSql = new SqlCommand("sp_ProgramacionScriptGarbetraEspecificos", Conexion))
+                    using (var comando = new SqlCommand("sp_ProgramacionScriptGarbetraEspecificos", Conexion))
                     {
-                        strSql.CommandType = CommandType.StoredProcedure;
-                        strSql.CommandTimeout = 600;
+                        comando.CommandType = CommandType.StoredProcedure;
+                        comando.CommandTimeout = 600;
                         string rutaXML = Path.Combine(rutaTecnico, "PROGRAMACIONSCRIPTOFIMA.XML");
-                        strSql.Parameters.Add(new SqlParameter("@pRutaXMLProgramacionScriptGarbetra", SqlDbType.VarChar) { Value = rutaXML });
-                        using (SqlDataReader reader = strSql.ExecuteReader())
+                        comando.Parameters.Add(new SqlParameter("@pRutaXMLProgramacionScriptGarbetra", SqlDbType.VarChar) { Value = rutaXML });
+                        using (SqlDataReader reader = comando.ExecuteReader())
                         {
                             DataTable dt = new DataTable();
                             dt.Load(reader);
@@ -209,31 +209,31 @@ namespace MiriZo.Instalador
             using (SqlConnection Conexion = new SqlConnection(stringBuilder.ConnectionString))
             {
                 Conexion.Open();
-                using (var strSql = new SqlCommand("sp_InsertProgramacionScriptGarbetraEspecificos", Conexion))
+                using (var comando = new SqlCommand("sp_InsertProgramacionScriptGarbetraEspecificos", Conexion))
                 {
-                    strSql.CommandType = CommandType.StoredProcedure;
-                    strSql.CommandTimeout = 600;
-                    strSql.Parameters.Add(new SqlParameter("@pidProgramacionScript", SqlDbType.UniqueIdentifier) { Value = programacionScriptGarbetraEspecificos.IdProgramacionScript });
-                    strSql.Parameters.Add(new SqlParameter("@pNombreProgScript", SqlDbType.VarChar, 100) { Value = programacionScriptGarbetraEspecificos.NombreProgScript });
-                    strSql.Parameters.Add(new SqlParameter("@pTipo", SqlDbType.Int) { Value = programacionScriptGarbetraEspecificos.Tipo });
-                    strSql.Parameters.Add(new SqlParameter("@pScriptSQL", SqlDbType.VarChar) { Value = programacionScriptGarbetraEspecificos.ScriptSQL });
-                    strSql.Parameters.Add(new SqlParameter("@pComentario", SqlDbType.VarChar, 150) { Value = programacionScriptGarbetraEspecificos.Comentario });
-                    strSql.Parameters.Add(new SqlParameter("@pNomOrigen", SqlDbType.VarChar, 80) { Value = programacionScriptGarbetraEspecificos.NomOrigen });
-                    strSql.Parameters.Add(new SqlParameter("@pModulo", SqlDbType.VarChar, 30) { Value = programacionScriptGarbetraEspecificos.Modulo });
-                    strSql.Parameters.Add(new SqlParameter("@pEsControlGarbetra", SqlDbType.Bit) { Value = programacionScriptGarbetraEspecificos.EsControlGarbetra });
-                    strSql.Parameters.Add(new SqlParameter("@pOrdenEjecucion", SqlDbType.Decimal) { Value = programacionScriptGarbetraEspecificos.OrdenEjecucion });
-                    strSql.Parameters.Add(new SqlParameter("@pEsPropio", SqlDbType.Bit) { Value = programacionScriptGarbetraEspecificos.EsPropio });
+                    comando.CommandType = CommandType.StoredProcedure;
+                    comando.CommandTimeout = 600;
+                    comando.Parameters.Add(new SqlParameter("@pidProgramacionScript", SqlDbType.UniqueIdentifier) { Value = programacionScriptGarbetraEspecificos.IdProgramacionScript });
+                    comando.Parameters.Add(new SqlParameter("@pNombreProgScript", SqlDbType.VarChar, 100) { Value = programacionScriptGarbetraEspecificos.NombreProgScript });
+                    comando.Parameters.Add(new SqlParameter("@pTipo", SqlDbType.Int) { Value = programacionScriptGarbetraEspecificos.Tipo });
+                    comando.Parameters.Add(new SqlParameter("@pScriptSQL", SqlDbType.VarChar) { Value = programacionScriptGarbetraEspecificos.ScriptSQL });
+                    comando.Parameters.Add(new SqlParameter("@pComentario", SqlDbType.VarChar, 150) { Value = programacionScriptGarbetraEspecificos.Comentario });
+                    comando.Parameters.Add(new SqlParameter("@pNomOrigen", SqlDbType.VarChar, 80) { Value = programacionScriptGarbetraEspecificos.NomOrigen });
+                    comando.Parameters.Add(new SqlParameter("@pModulo", SqlDbType.VarChar, 30) { Value = programacionScriptGarbetraEspecificos.Modulo });
+                    comando.Parameters.Add(new SqlParameter("@pEsControlGarbetra", SqlDbType.Bit) { Value = programacionScriptGarbetraEspecificos.EsControlGarbetra });
+                    comando.Parameters.Add(new SqlParameter("@pOrdenEjecucion", SqlDbType.Decimal) { Value = programacionScriptGarbetraEspecificos.OrdenEjecucion });
+                    comando.Parameters.Add(new SqlParameter("@pEsPropio", SqlDbType.Bit) { Value = programacionScriptGarbetraEspecificos.EsPropio });
                     if (programacionScriptGarbetraEspecificos.idTabla != null)
                     {
-                        strSql.Parameters.Add(new SqlParameter("@pidTabla", SqlDbType.UniqueIdentifier) { Value = programacionScriptGarbetraEspecificos.idTabla });
+                        comando.Parameters.Add(new SqlParameter("@pidTabla", SqlDbType.UniqueIdentifier) { Value = programacionScriptGarbetraEspecificos.idTabla });
                     }
                     else
                     {
-                        strSql.Parameters.Add(new SqlParameter("@pidTabla", SqlDbType.UniqueIdentifier) { Value = DBNull.Value });
+                        comando.Parameters.Add(new SqlParameter("@pidTabla", SqlDbType.UniqueIdentifier) { Value = DBNull.Value });
                     }
-                    strSql.Parameters.Add(new SqlParameter("@pEliminar", SqlDbType.Bit) { Value = programacionScriptGarbetraEspecificos.Eliminar });
-                    strSql.Parameters.Add(new SqlParameter("@pFechaAct", SqlDbType.DateTime) { Value = programacionScriptGarbetraEspecificos.FechaAct });
-                    strSql.ExecuteNonQuery();
+                    comando.Parameters.Add(new SqlParameter("@pEliminar", SqlDbType.Bit) { Value = programacionScriptGarbetraEspecificos.Eliminar });
+                    comando.Parameters.Add(new SqlParameter("@pFechaAct", SqlDbType.DateTime) { Value = programacionScriptGarbetraEspecificos.FechaAct });
+                    comando.ExecuteNonQuery();
                 }
                 Conexion.Close();
             }

@@ -205,13 +205,13 @@ namespace MiriZo.Instalador
                 using (SqlConnection Conexion = new SqlConnection(stringBuilder.ConnectionString))
                 {
                     Conexion.Open();
-                    using (var strSql = new SqlCommand("sp_TablaGarbetraEspecificos", Conexion))
+                    using (var comando = new SqlCommand("sp_TablaGarbetraEspecificos", Conexion))
                     {
-                        strSql.CommandType = CommandType.StoredProcedure;
-                        strSql.CommandTimeout = 600;
+                        comando.CommandType = CommandType.StoredProcedure;
+                        comando.CommandTimeout = 600;
                         string rutaTablas = Path.Combine(rutaTecnico, "TablaGarbetra.xml");
-                        strSql.Parameters.Add(new SqlParameter("@pRutaXMLTablas", SqlDbType.VarChar) { Value = rutaTablas });
-                        using (SqlDataReader reader = strSql.ExecuteReader())
+                        comando.Parameters.Add(new SqlParameter("@pRutaXMLTablas", SqlDbType.VarChar) { Value = rutaTablas });
+                        using (SqlDataReader reader = comando.ExecuteReader())
                         {
                             DataTable dt = new DataTable();
                             dt.Load(reader);
@@ -514,13 +514,13 @@ namespace MiriZo.Instalador
                 using (SqlConnection Conexion = new SqlConnection(stringBuilder.ConnectionString))
                 {
                     Conexion.Open();
-                    using (var strSql = new SqlCommand("sp_CampoGarbetraEspecificos", Conexion))
+                    using (var comando = new SqlCommand("sp_CampoGarbetraEspecificos", Conexion))
                     {
-                        strSql.CommandType = CommandType.StoredProcedure;
-                        strSql.CommandTimeout = 600;
+                        comando.CommandType = CommandType.StoredProcedure;
+                        comando.CommandTimeout = 600;
                         string rutaCampos = Path.Combine(rutaTecnico, "CampoGarbetra.xml");
-                        strSql.Parameters.Add(new SqlParameter("@pRutaXMLCampos", SqlDbType.VarChar) { Value = rutaCampos });
-                        using (SqlDataReader reader = strSql.ExecuteReader())
+                        comando.Parameters.Add(new SqlParameter("@pRutaXMLCampos", SqlDbType.VarChar) { Value = rutaCampos });
+                        using (SqlDataReader reader = comando.ExecuteReader())
                         {
                             DataTable dt = new DataTable();
                             dt.Load(reader);
@@ -578,12 +578,12 @@ namespace MiriZo.Instalador
             using (SqlConnection Conexion = new SqlConnection(stringBuilder.ConnectionString))
             {
                 Conexion.Open();
-                using (var strSql = new SqlCommand("sp_InsertTablaGarbetraEspecificos", Conexion))
+                using (var comando = new SqlCommand("sp_InsertTablaGarbetraEspecificos", Conexion))
                 {
-                    strSql.CommandType = CommandType.StoredProcedure;
-                    strSql.Parameters.Add(new SqlParameter("@pXmlString", SqlDbType.VarChar) { Value = xmlString });
-                    strSql.CommandTimeout = 600;
-                    strSql.ExecuteNonQuery();
+                    comando.CommandType = CommandType.StoredProcedure;
+                    comando.Parameters.Add(new SqlParameter("@pXmlString", SqlDbType.VarChar) { Value = xmlString });
+                    comando.CommandTimeout = 600;
+                    comando.ExecuteNonQuery();
                 }
                 Conexion.Close();
             }
@@ -598,12 +598,12 @@ namespace MiriZo.Instalador
             using (SqlConnection Conexion = new SqlConnection(stringBuilder.ConnectionString))
             {
                 Conexion.Open();
-                using (var strSql = new SqlCommand("sp_InsertCampoGarbetraEspecificos", Conexion))
+                using (var comando = new SqlCommand("sp_InsertCampoGarbetraEspecificos", Conexion))
                 {
-                    strSql.CommandType = CommandType.StoredProcedure;
-                    strSql.CommandTimeout = 600;
-                    strSql.Parameters.Add(new SqlParameter("@pXmlString", SqlDbType.VarChar) { Value = xmlString });
-                    strSql.ExecuteNonQuery();
+                    comando.CommandType = CommandType.StoredProcedure;
+                    comando.CommandTimeout = 600;
+                    comando.Parameters.Add(new SqlParameter("@pXmlString", SqlDbType.VarChar) { Value = xmlString });
+                    comando.ExecuteNonQuery();
                 }
                 Conexion.Close();
             }

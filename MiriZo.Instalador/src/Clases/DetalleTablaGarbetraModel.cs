@@ -79,8 +79,8 @@ namespace MiriZo.Instalador.Clases
 
                 var cadenaConexion = instalador.armarCadenaConexion(nombreServidor);
 
-                var objSqlConnection = new SqlConnectionStringBuilder(cadenaConexion);
-                using (var conexionIntegracionGARBETRA = new SqlConnection(objSqlConnection.ConnectionString))
+                var sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexion);
+                using (var conexionIntegracionGARBETRA = new SqlConnection(sqlCnxBuilder.ConnectionString))
                 {
                     conexionIntegracionGARBETRA.Open();
                     using (var commandIntegracionGARBETRA = new SqlCommand("sp_TablaGarbetraEspecificos", conexionIntegracionGARBETRA))

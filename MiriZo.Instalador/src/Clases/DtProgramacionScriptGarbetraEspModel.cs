@@ -55,10 +55,10 @@ namespace MiriZo.Instalador.Clases
                 Instalador servidorSql = new Instalador(false);
                 var cadenaConexionAux = servidorSql.armarCadenaConexion(nombreServidor);
                 SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexionAux);
-                using (SqlConnection connStr = new SqlConnection(sqlCnxBuilder.ConnectionString))
+                using (SqlConnection conexion = new SqlConnection(sqlCnxBuilder.ConnectionString))
                 {
-                    connStr.Open();
-                    using (SqlCommand cmd = new SqlCommand("sp_ProgramacionScriptGarbetraEspecificos", connStr))
+                    conexion.Open();
+                    using (SqlCommand cmd = new SqlCommand("sp_ProgramacionScriptGarbetraEspecificos", conexion))
                     {
                         cmd.CommandType = CommandType.StoredProcedure;
                         string rutaXML = Path.Combine(rutaTecnico, "PROGRAMACIONSCRIPTOFIMA.XML");
@@ -86,11 +86,11 @@ namespace MiriZo.Instalador.Clases
                                 programacionScriptGarbetra.FechaAct = (DateTime)row["FechaAct"];
                                 programacionScriptGarbetraListado.Add(programacionScriptGarbetra);
                             }
-                            connStr.Close();
+                            conexion.Close();
                             return programacionScriptGarbetraListado;
 
                         }//using (SqlDataReader reader = cmd.ExecuteReader())
-                    }//using (SqlCommand cmd = new SqlCommand("sp_ProgramacionScriptGarbetraEspecificos", connStr))
+                    }//using (SqlCommand cmd = new SqlCommand("sp_ProgramacionScriptGarbetraEspecificos", conexion))
                 }
 
             }//if (!string.IsNullOrWhiteSpace(nombreServidor))

@@ -88,10 +88,10 @@ namespace MiriZo.Instalador.Clases
                 Instalador servidorSql = new Instalador(false);
                 var cadenaConexionAux = servidorSql.armarCadenaConexion(nombreServidor);
                 SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexionAux);
-                using (SqlConnection connStr = new SqlConnection(sqlCnxBuilder.ConnectionString))
+                using (SqlConnection conexion = new SqlConnection(sqlCnxBuilder.ConnectionString))
                 {
-                    connStr.Open();
-                    using (SqlCommand cmd = new SqlCommand("sp_MtReporteEspecificos", connStr))
+                    conexion.Open();
+                    using (SqlCommand cmd = new SqlCommand("sp_MtReporteEspecificos", conexion))
                     {
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.CommandTimeout = 600;
@@ -140,11 +140,11 @@ namespace MiriZo.Instalador.Clases
                                 mtReporteEspecificos.Add(mtReporte);
                             }
                             
-                            connStr.Close();
+                            conexion.Close();
                             return mtReporteEspecificos;
 
                         }//using (SqlDataReader reader = cmd.ExecuteReader())
-                    }//using (SqlCommand cmd = new SqlCommand("sp_MtReporteEspecificos", connStr))
+                    }//using (SqlCommand cmd = new SqlCommand("sp_MtReporteEspecificos", conexion))
                 }
 
             }//if (!string.IsNullOrWhiteSpace(nombreServidor))
@@ -207,10 +207,10 @@ namespace MiriZo.Instalador.Clases
                 Instalador servidorSql = new Instalador(false);
                 var cadenaConexionAux = servidorSql.armarCadenaConexion(nombreServidor);
                 SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexionAux);
-                using (SqlConnection connStr = new SqlConnection(sqlCnxBuilder.ConnectionString))
+                using (SqlConnection conexion = new SqlConnection(sqlCnxBuilder.ConnectionString))
                 {
-                    connStr.Open();
-                    using (SqlCommand cmd = new SqlCommand("sp_MvReporteEspecificos", connStr))
+                    conexion.Open();
+                    using (SqlCommand cmd = new SqlCommand("sp_MvReporteEspecificos", conexion))
                     {
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.CommandTimeout = 600;
@@ -249,11 +249,11 @@ namespace MiriZo.Instalador.Clases
                                 mvReporteEspecificos.Add(mvReporte);
                             }
                             
-                            connStr.Close();
+                            conexion.Close();
                             return mvReporteEspecificos;
 
                         }//using (SqlDataReader reader = cmd.ExecuteReader())
-                    }//using (SqlCommand cmd = new SqlCommand("sp_MvReporteEspecificos", connStr))
+                    }//using (SqlCommand cmd = new SqlCommand("sp_MvReporteEspecificos", conexion))
                 }
 
             }//if (!string.IsNullOrWhiteSpace(nombreServidor))
@@ -285,10 +285,10 @@ namespace MiriZo.Instalador.Clases
                 Instalador servidorSql = new Instalador(false);
                 var cadenaConexionAux = servidorSql.armarCadenaConexion(nombreServidor);
                 SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexionAux);
-                using (SqlConnection connStr = new SqlConnection(sqlCnxBuilder.ConnectionString))
+                using (SqlConnection conexion = new SqlConnection(sqlCnxBuilder.ConnectionString))
                 {
-                    connStr.Open();
-                    using (SqlCommand cmd = new SqlCommand("sp_MvFiltroEspecificos", connStr))
+                    conexion.Open();
+                    using (SqlCommand cmd = new SqlCommand("sp_MvFiltroEspecificos", conexion))
                     {
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.CommandTimeout = 600;
@@ -312,11 +312,11 @@ namespace MiriZo.Instalador.Clases
                                 mvFiltroEspecificos.Add(mvFiltro);
                             }
                             
-                            connStr.Close();
+                            conexion.Close();
                             return mvFiltroEspecificos;
 
                         }//using (SqlDataReader reader = cmd.ExecuteReader())
-                    }//using (SqlCommand cmd = new SqlCommand("sp_MvFiltroEspecificos", connStr))
+                    }//using (SqlCommand cmd = new SqlCommand("sp_MvFiltroEspecificos", conexion))
                 }
 
             }//if (!string.IsNullOrWhiteSpace(nombreServidor))
@@ -343,10 +343,10 @@ namespace MiriZo.Instalador.Clases
                 Instalador servidorSql = new Instalador(false);
                 var cadenaConexionAux = servidorSql.armarCadenaConexion(nombreServidor);
                 SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexionAux);
-                using (SqlConnection connStr = new SqlConnection(sqlCnxBuilder.ConnectionString))
+                using (SqlConnection conexion = new SqlConnection(sqlCnxBuilder.ConnectionString))
                 {
-                    connStr.Open();
-                    using (SqlCommand cmd = new SqlCommand("sp_MvFiltroDrilldownEspecificos", connStr))
+                    conexion.Open();
+                    using (SqlCommand cmd = new SqlCommand("sp_MvFiltroDrilldownEspecificos", conexion))
                     {
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.CommandTimeout = 600;
@@ -370,11 +370,11 @@ namespace MiriZo.Instalador.Clases
                                 mvFiltroDrillDownEspecificos.Add(mvFiltroDrillDown);
                             }
                             
-                            connStr.Close();
+                            conexion.Close();
                             return mvFiltroDrillDownEspecificos;
 
                         }//using (SqlDataReader reader = cmd.ExecuteReader())
-                    }//using (SqlCommand cmd = new SqlCommand("sp_MvFiltroDrilldownEspecificos", connStr))
+                    }//using (SqlCommand cmd = new SqlCommand("sp_MvFiltroDrilldownEspecificos", conexion))
                 }
 
             }//if (!string.IsNullOrWhiteSpace(nombreServidor))
@@ -386,17 +386,17 @@ namespace MiriZo.Instalador.Clases
             Instalador servidorSql = new Instalador(false);
             var cadenaConexionAux = servidorSql.armarCadenaConexion(nombreServidor);
             SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexionAux);
-            using (SqlConnection connStr = new SqlConnection(sqlCnxBuilder.ConnectionString))
+            using (SqlConnection conexion = new SqlConnection(sqlCnxBuilder.ConnectionString))
             {
-                connStr.Open();
-                using (SqlCommand cmd = new SqlCommand("dbo.sp_InsertMtReporteEspecificos", connStr))
+                conexion.Open();
+                using (SqlCommand cmd = new SqlCommand("dbo.sp_InsertMtReporteEspecificos", conexion))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.CommandTimeout = 600;
                     cmd.Parameters.Add(new SqlParameter("@pXmlString", SqlDbType.VarChar) { Value = xmlString });
                     cmd.ExecuteNonQuery();
                 }
-                connStr.Close();
+                conexion.Close();
             }
         }//public void InsertarMtReporteEspecificos()
 
@@ -405,17 +405,17 @@ namespace MiriZo.Instalador.Clases
             Instalador servidorSql = new Instalador(false);
             var cadenaConexionAux = servidorSql.armarCadenaConexion(nombreServidor);
             SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexionAux);
-            using (SqlConnection connStr = new SqlConnection(sqlCnxBuilder.ConnectionString))
+            using (SqlConnection conexion = new SqlConnection(sqlCnxBuilder.ConnectionString))
             {
-                connStr.Open();
-                using (SqlCommand cmd = new SqlCommand("dbo.sp_InsertMvReporteEspecificos", connStr))
+                conexion.Open();
+                using (SqlCommand cmd = new SqlCommand("dbo.sp_InsertMvReporteEspecificos", conexion))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.CommandTimeout = 600;
                     cmd.Parameters.Add(new SqlParameter("@pXmlString", SqlDbType.VarChar) { Value = xmlString });
                     cmd.ExecuteNonQuery();
                 }
-                connStr.Close();
+                conexion.Close();
             }
         }//public void InsertarMvReporteEspecificos()
 
@@ -424,17 +424,17 @@ namespace MiriZo.Instalador.Clases
             Instalador servidorSql = new Instalador(false);
             var cadenaConexionAux = servidorSql.armarCadenaConexion(nombreServidor);
             SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexionAux);
-            using (SqlConnection connStr = new SqlConnection(sqlCnxBuilder.ConnectionString))
+            using (SqlConnection conexion = new SqlConnection(sqlCnxBuilder.ConnectionString))
             {
-                connStr.Open();
-                using (SqlCommand cmd = new SqlCommand("dbo.sp_InsertMvFiltroEspecificos", connStr))
+                conexion.Open();
+                using (SqlCommand cmd = new SqlCommand("dbo.sp_InsertMvFiltroEspecificos", conexion))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.CommandTimeout = 600;
                     cmd.Parameters.Add(new SqlParameter("@pXmlString", SqlDbType.VarChar) { Value = xmlString });
                     cmd.ExecuteNonQuery();
                 }
-                connStr.Close();
+                conexion.Close();
             }
         }//public void InsertarMvFiltroEspecificos()
 
@@ -443,17 +443,17 @@ namespace MiriZo.Instalador.Clases
             Instalador servidorSql = new Instalador(false);
             var cadenaConexionAux = servidorSql.armarCadenaConexion(nombreServidor);
             SqlConnectionStringBuilder sqlCnxBuilder = new SqlConnectionStringBuilder(cadenaConexionAux);
-            using (SqlConnection connStr = new SqlConnection(sqlCnxBuilder.ConnectionString))
+            using (SqlConnection conexion = new SqlConnection(sqlCnxBuilder.ConnectionString))
             {
-                connStr.Open();
-                using (SqlCommand cmd = new SqlCommand("sp_InsertMvFiltroDRilldownEspecificos", connStr))
+                conexion.Open();
+                using (SqlCommand cmd = new SqlCommand("sp_InsertMvFiltroDRilldownEspecificos", conexion))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.CommandTimeout = 600;
                     cmd.Parameters.Add(new SqlParameter("@pXmlString", SqlDbType.VarChar) { Value = xmlString });
                     cmd.ExecuteNonQuery();
                 }
-                connStr.Close();
+                conexion.Close();
             }
         }//InsertarMvFiltroDrilldownEspecificos
     }//public class ReporteEspecificos
